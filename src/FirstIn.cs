@@ -1,6 +1,5 @@
 using UnityEngine;
 using SceneMoudle;
-using ABMoudle;
 
 public class FirstIn : MonoBehaviour
 {

@@ -1093,7 +1093,7 @@ public class MainMenuDialog : BaseDialog<MainMenuDialog> {
         // Also returns true when no dialog is visible at all.
         foreach(var dialog in UIManager.Instance.DicDialogs.Values)
         {
-            if(dialog.IsVisble == true && dialog.DialogType != DialogType.MainMenuDialog)
+            if(dialog.IsVisble == true && dialog.DialogType != UIDialogType.MainMenu)
             {
                 return false;
             }

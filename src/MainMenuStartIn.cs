@@ -119,11 +119,11 @@ public class MainMenuStartIn : MonoBehaviour {
 		}
 		if (PlayerDataManager.Instance.IsNeedShowInterstitialWhenWin) {
 			Debug.Log("插屏");
-			QiXunAdManager.Instance.TrackEvent("4qwn3g");
+			AlneNorAdManager.Instance.TrackEvent("4qwn3g");
 			PlayerDataManager.Instance.DoneWinInterstitial();
 		}
 		if (PlayerDataManager.Instance.IsNeedShowDefeatVip) {
-			QiXunAdManager.Instance.ShowInterstitial(QiXunSdk.PAGE_FAIL);
+			AlneNorAdManager.Instance.ShowInterstitial(AlneNorSdk.PAGE_FAIL);
 			Debug.Log("插屏");
 			PlayerDataManager.Instance.DoneShowDefeatVip();
 		}

@@ -207,7 +207,7 @@ public class PauseDialog : BaseDialog<PauseDialog>
                     AlneNorAdManager.Instance.HideNative();
                     string title = LanguageManager.Instance.GetValue(1010008);
                     AlneNorAdManager.Instance.TrackEvent("8jo4ug");
-                    BaseDialog<MakeSureDialog>.Instance.SetMakeSureText(title, Surrender);
+                    BaseDialog<MakeSureDialog>.Instance.SetMakeSureText(title, Surrender, null);
                     // The Pause preference is set to 1 only once. Later presses leave it
                     // unchanged.
                     if (PlayerPrefs.GetInt("Pause") == 0)

@@ -103,7 +103,7 @@ public class RechargeDialog : BaseDialog<RechargeDialog>
         _txtEnergyTypeTitleGrey.text = LanguageManager.Instance.GetValue(1014003); ;
 
         //初始化充值索引
-        List<AlneNorProduct> giftRoots = ContentManager.Instance.DataToList(ContentManager.Instance.AlneNorProducts);
+        List<AlneNorPayProductContent> giftRoots = ContentManager.Instance.DataToList(ContentManager.Instance.AlneNorProducts);
         for (int i = 0; i < giftRoots.Count; i++)
         {
             if(giftRoots[i].ProductSort == (int)ProductSort.Money)   // money 索引

@@ -23,7 +23,7 @@ public class RechargeItem : BaseComponet
     private Text _txtCheng;
     private Image freePicture;
 
-    private AlneNorProduct _alneNorRechargeContent;
+    private AlneNorPayProductContent _alneNorRechargeContent;
 
     /// <summary>
     /// SetCom only ever sets this to true, and only for free offers with ProductSort 1 or 2.
@@ -201,7 +201,7 @@ public class RechargeItem : BaseComponet
     /// This property is write-only. It must be set before SetCom, Show or any click, since all of
     /// them read the content.
     /// </summary>
-    public AlneNorProduct AlneNorSetRechargeContent         
+    public AlneNorPayProductContent AlneNorSetRechargeContent         
     {
         set
         {

@@ -95,7 +95,7 @@ public class ResurgenceDialog : BaseDialog<ResurgenceDialog>
 
         // The video revive is offered only when an ad is loaded and stored revives remain; the
         // click handler re-checks both because either can change while the dialog is open.
-        if (QiXunAdManager.Instance.HaveVideo(QiXunSdk.PAGE_MAIN)
+        if (AlneNorAdManager.Instance.HaveVideo(AlneNorSdk.PAGE_MAIN)
             && PlayerPrefsTools.ResureNum > 0)
         {
             _btnVideo.gameObject.SetActive(true);
@@ -105,7 +105,7 @@ public class ResurgenceDialog : BaseDialog<ResurgenceDialog>
             _btnVideo.gameObject.SetActive(false);
         }
 
-        QiXunAdManager.Instance.TrackEvent("qv7yo5", false);
+        AlneNorAdManager.Instance.TrackEvent("qv7yo5", false);
 
 
     }
@@ -114,15 +114,15 @@ public class ResurgenceDialog : BaseDialog<ResurgenceDialog>
     {
         if (btn == _btnVideo)
         {
-            if (QiXunAdManager.Instance.HaveVideo(QiXunSdk.PAGE_MAIN)
+            if (AlneNorAdManager.Instance.HaveVideo(AlneNorSdk.PAGE_MAIN)
             && PlayerPrefsTools.ResureNum > 0)
             {
                 _watchingVideo = true;
                 // The callback's argument is ignored, so any completion report from the ad SDK
                 // grants the revive and spends one stored revive.
-                QiXunAdManager.Instance.PlayVideo(1, QiXunSdk.PAGE_MAIN, (int onfinish) =>
+                AlneNorAdManager.Instance.PlayVideo(1, AlneNorSdk.PAGE_MAIN, (int onfinish) =>
                 {
-                    QiXunAdManager.Instance.TrackEvent("8o292k", false);
+                    AlneNorAdManager.Instance.TrackEvent("8o292k", false);
                     _btnVideo.interactable = false;
                     PlayerPrefsTools.SetResureNum(PlayerPrefsTools.ResureNum - 1);
                     ResurgencePlayer();
@@ -215,11 +215,11 @@ public class ResurgenceDialog : BaseDialog<ResurgenceDialog>
             Time.timeScale = 1;
 
             //读取插屏数据
-            QiXunAdManager.Instance.ShowInterstitial(QiXunSdk.PAGE_FAIL);
+            AlneNorAdManager.Instance.ShowInterstitial(AlneNorSdk.PAGE_FAIL);
             //插屏
-            QiXunAdManager.Instance.TrackEvent("sk10ex", false);
+            AlneNorAdManager.Instance.TrackEvent("sk10ex", false);
 
-            QiXunAdManager.Instance.TrackEvent("dbrv98", false);
+            AlneNorAdManager.Instance.TrackEvent("dbrv98", false);
 
             Debug.Log("插屏");
 

@@ -119,7 +119,7 @@ public class ResurgenceForMoneyDialog : BaseDialog<ResurgenceForMoneyDialog>
         OpenTimeCutDown();
         UITimerManager.Instance.UpdateDelegateEvent += Update;
 
-        if (QiXunAdManager.Instance.HaveVideo(QiXunSdk.PAGE_MAIN))
+        if (AlneNorAdManager.Instance.HaveVideo(AlneNorSdk.PAGE_MAIN))
         {
             _btnVideo.gameObject.SetActive(true);
         }
@@ -160,9 +160,9 @@ public class ResurgenceForMoneyDialog : BaseDialog<ResurgenceForMoneyDialog>
 
             _btnFree.gameObject.SetActive(false);
             Arrows.SetActive(false);
-            QiXunAdManager.Instance.TrackEvent("whdse0", false);
+            AlneNorAdManager.Instance.TrackEvent("whdse0", false);
 
-            QiXunAdManager.Instance.TrackEvent("sg3nv2", false);
+            AlneNorAdManager.Instance.TrackEvent("sg3nv2", false);
         }
     }
 
@@ -180,10 +180,10 @@ public class ResurgenceForMoneyDialog : BaseDialog<ResurgenceForMoneyDialog>
             // The allowance is decremented on click, before knowing whether an ad is available,
             // and the callback may decrement a counter again.
             PlayerPrefsTools.SetOneFullBlood(PlayerPrefsTools.OneFullBlood - 1);
-            if (QiXunAdManager.Instance.HaveVideo(QiXunSdk.PAGE_MAIN))
+            if (AlneNorAdManager.Instance.HaveVideo(AlneNorSdk.PAGE_MAIN))
             {
                 _watchingVideo = true;
-                QiXunAdManager.Instance.PlayVideo(1, QiXunSdk.PAGE_MAIN, (int onfinish) =>
+                AlneNorAdManager.Instance.PlayVideo(1, AlneNorSdk.PAGE_MAIN, (int onfinish) =>
                 {
                     Time.timeScale = 1;
                     PlayerPrefs.SetInt("One", 1);
@@ -193,14 +193,14 @@ public class ResurgenceForMoneyDialog : BaseDialog<ResurgenceForMoneyDialog>
                     // first one set is cleared, so the other stays pending for a later refill.
                     if (PlayerPrefs.GetInt("OneTime") == 1)
                     {
-                        QiXunAdManager.Instance.TrackEvent("xbq6ca", false);
+                        AlneNorAdManager.Instance.TrackEvent("xbq6ca", false);
                         PlayerPrefs.SetInt("OneTime", 0);
                         PlayerPrefs.Save();
                         PlayerPrefsTools.SetOneFullBlood(PlayerPrefsTools.OneFullBlood - 1);
                     }
                     else if (PlayerPrefs.GetInt("TwoTime") == 1)
                     {
-                        QiXunAdManager.Instance.TrackEvent("ma50lw", false);
+                        AlneNorAdManager.Instance.TrackEvent("ma50lw", false);
                         PlayerPrefs.SetInt("TwoTime", 0);
                         PlayerPrefs.Save();
                         PlayerPrefsTools.SetTwoFullBlood(PlayerPrefsTools.TwoFullBlood - 1);

@@ -1,0 +1,15 @@
+// Stand-in for Unity: UnityEngine.Debug, the log, written to the console.
+using System;
+
+namespace UnityEngine
+{
+    /// <summary>Logs to standard output; warnings and errors carry a prefix.</summary>
+    public static class Debug
+    {
+        public static void Log(object message) { Console.WriteLine(message); }
+        public static void LogWarning(object message) { Console.WriteLine("Warning: " + message); }
+        public static void LogError(object message) { Console.WriteLine("Error: " + message); }
+        public static void LogFormat(string format, params object[] args) { Log(string.Format(format, args)); }
+        public static void LogException(Exception exception) { Console.WriteLine("Exception: " + exception); }
+    }
+}

@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.IO;
 using UnityEngine;
-using UnityEngine.EventSystems;
 
 // Console start: does the part of a Unity player build. It sets the save folder and the system
 // language, registers what scenes 0, 2 and 3 hold as their scene files would, loads scene 0 and
@@ -24,32 +23,7 @@ Application.persistentDataPath = Path.GetFullPath(save);
 lang ??= CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
 Application.systemLanguage = lang == "zh" ? SystemLanguage.Chinese : SystemLanguage.English;
 
-Host.RegisterScene(0, () => Script<FirstIn>(s => s.LorroFenSpashImg = new GameObject("LorroFenSpashImg")));
-Host.RegisterScene(2, () =>
-{
-    new GameObject("EventSystem").AddComponent<EventSystem>();
-    Script<MainMenuStartIn>(s =>
-    {
-        s.BoxerMainPos = new GameObject("BoxerMainPos").transform;
-        s.BoxerBluePos = new GameObject("BoxerBluePos").transform;
-        s.BoxerRedPos = new GameObject("BoxerRedPos").transform;
-        s.CameraMain = new GameObject("CameraMain", typeof(Animation)).AddComponent<Camera>();
-        s.CameraReady = new GameObject("CameraReady").AddComponent<Camera>();
-    });
-});
-Host.RegisterScene(3, () =>
-{
-    new GameObject("EventSystem").AddComponent<EventSystem>();
-    Script<CompetitionStartIn>(s =>
-    {
-        s.BoxerBluePos = new GameObject("BoxerBluePos").transform;
-        s.BoxerBluePos.position = new Vector3(0, 0, -0.15f);
-        s.BoxerRedPos = new GameObject("BoxerRedPos").transform;
-        s.BoxerRedPos.position = new Vector3(0, 0, 0.15f);
-        s.CameraMain = new GameObject("CameraMain").AddComponent<Camera>();
-        s.CameraBoard = new GameObject("CameraBoard").AddComponent<Camera>();
-    });
-});
+Scenes.Register();
 
 if (scene == null) UnityEngine.SceneManagement.SceneManager.LoadScene(0);
 else new GameObject(scene).AddComponent(typeof(FirstIn).Assembly.GetType(scene));
@@ -84,15 +58,6 @@ while ((line = Console.ReadLine()) != null)
     }
 }
 Application.Quit();
-
-// Makes the start script of a scene as the scene file holds it: its public fields are set before its Awake.
-static void Script<T>(Action<T> fields) where T : MonoBehaviour
-{
-    GameObject go = new GameObject(typeof(T).Name);
-    go.SetActive(false);
-    fields(go.AddComponent<T>());
-    go.SetActive(true);
-}
 
 static void Run(float seconds)
 {

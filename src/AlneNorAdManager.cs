@@ -23,14 +23,6 @@ public class AlneNorAdManager
     }
 
     /// <summary>
-    /// VIP includes no ads, as does the no-ads pack and the super package.
-    /// </summary>
-    private bool IsAdFree
-    {
-        get { return SaveDataManager.Instance.IsVip || SaveDataManager.Instance.HasNoadv; }
-    }
-
-    /// <summary>
     /// Sends an analytics event token; flag goes to the SDK with it.
     /// </summary>
     public void TrackEvent(string token, bool flag = false)
@@ -60,21 +52,19 @@ public class AlneNorAdManager
     }
 
     /// <summary>
-    /// Shows an interstitial, unless ads are removed.
+    /// Shows an interstitial.
     /// </summary>
     public void ShowInterstitial(string page)
     {
-        if (!IsAdFree)
-            AlneNorSdk.ShowInterstitial(page);
+        AlneNorSdk.ShowInterstitial(page);
     }
 
     /// <summary>
-    /// Shows a native ad in the given rectangle, unless ads are removed.
+    /// Shows a native ad in the given rectangle.
     /// </summary>
     public void ShowNative(float width, float height, float x, float y, string page)
     {
-        if (!IsAdFree)
-            AlneNorSdk.ShowNative(width, height, x, y, page);
+        AlneNorSdk.ShowNative(width, height, x, y, page);
     }
 
     /// <summary>

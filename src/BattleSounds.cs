@@ -46,14 +46,6 @@ public class BattleSounds
     }
 
     /// <summary>
-    /// Starts the loop.
-    /// </summary>
-    public void PlaySound(BattleSoundType type)
-    {
-        Source(type).Play();
-    }
-
-    /// <summary>
     /// Stops the loop.
     /// </summary>
     public void StopSound(BattleSoundType type)

@@ -57,6 +57,7 @@ public class AlneNorAdManager
     public void ShowInterstitial(string page)
     {
         AlneNorSdk.ShowInterstitial(page);
+        PlayerPrefsTools.SetInsShowNum(PlayerPrefsTools.InsShowNum + 1);
     }
 
     /// <summary>
@@ -142,6 +143,7 @@ public class AlneNorAdManager
             if (BaseDialog<SuperPackageOrAdvDialog>.Instance._isSuperPackage && !isVipDialogOpen)
             {
                 save.BuySuperPackage();
+                PlayerPrefs.SetInt("SupPackeBuy", 1);
                 BaseDialog<SuperPackageAffimDialog>.Instance.Show();
             }
             else

@@ -269,7 +269,12 @@ public class CompetitionManager : MonoBehaviour
         PlayerPrefs.Save();
         ResurgenceForMoneyDialog.Instance.OpenReturn(() =>
         {
-            BlueState.UpPlayerHp();
+            // The dialog sets "One" when the refill was paid for or free; closing it refills nothing.
+            if (PlayerPrefs.GetInt("One") == 1)
+            {
+                PlayerPrefs.SetInt("One", 0);
+                BlueState.UpPlayerHp();
+            }
             StartRound();
         });
     }
@@ -281,6 +286,12 @@ public class CompetitionManager : MonoBehaviour
     public void SettleBoxerAndClubInfo()
     {
         PlayerDataManager playerData = PlayerDataManager.Instance;
+        // Championship wins count from the first tournament match on, once its bracket is saved.
+        if (CompetionType == CompetitionType.General && !PlayerPrefsTools.OpenedFirstCompetition)
+        {
+            PlayerPrefsTools.SetOpenedFirstCompetition(true);
+            playerData.PaddingShowFirstCompetitionVip();
+        }
         SaveDataManager.Instance.CompetitionSettleClubInfo(IsBlueWin);
         if (IsBlueWin)
         {
@@ -289,11 +300,6 @@ public class CompetitionManager : MonoBehaviour
         if (playerData.EquipLeaseGlove)
         {
             playerData.DoneLeaseBeUsed();
-        }
-        if (!playerData.IsGuideCompetition && !PlayerPrefsTools.OpenedFirstCompetition)
-        {
-            PlayerPrefsTools.SetOpenedFirstCompetition(true);
-            playerData.PaddingShowFirstCompetitionVip();
         }
     }
 }

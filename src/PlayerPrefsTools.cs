@@ -25,7 +25,7 @@ public class PlayerPrefsTools
     public static bool MusicSwitchIsOn { get { return GetBool(PlayerPrefsName.MusicSwitch, true); } }
     public static void SetMusicSwitch(bool value) { SetBool(PlayerPrefsName.MusicSwitch, value); }
 
-    /// <summary>Set after the first settled non-guide match; championship wins count from then on.</summary>
+    /// <summary>Set by the first tournament match, whose result counts; championship wins count from then on.</summary>
     public static bool OpenedFirstCompetition { get { return GetBool(PlayerPrefsName.OpenedFirstCompetition, false); } }
     public static void SetOpenedFirstCompetition(bool value) { SetBool(PlayerPrefsName.OpenedFirstCompetition, value); }
 

@@ -104,10 +104,11 @@ public class MainMenuOptionSubDialog : BaseDialog<MainMenuOptionSubDialog>
         ShowSoundSwitch();
         ShowMusicSwitch();
         ShowCurLanguageSetting();
-        // The About Us and Redeem rows are always hidden on show. CheckToShowAboutUs would
-        // re-enable About Us, but nothing here calls it.
+        // The About Us and Redeem rows are hidden on show; CheckToShowAboutUs then shows About Us
+        // when the SDK's "kefu" switch is on.
         _btnAboutUs.transform.parent.gameObject.SetActive(false);
         _btnRedeem.transform.parent.gameObject.SetActive(false);
+        CheckToShowAboutUs();
         // The native ad is placed over the ADV rect, using its size and world position. It is
         // hidden again in AfterHide.
         if (!SaveDataManager.Instance.IsVip)

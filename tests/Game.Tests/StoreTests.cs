@@ -325,9 +325,8 @@ public class StoreTests
     {
         MenuSetup.Menu();
         const string d = "UIRoot/AboutUsDialog/Window/Content/";
-        // As the settings' about button opens it.
-        BaseDialog<AboutUsDialog>.Instance.Show();
-        Play.Run(1);
+        Play.Click(MenuSetup.Top + "BtnSetting");
+        Play.Click("UIRoot/MainMenuOptionSubDialog/Window/Content/ContentList/AboutUs/BtnAboutUs");
         Assert.Equal("About Us", MenuSetup.Text(d + "TxtTitle"));
         Assert.Equal("QQ group:", MenuSetup.Text(d + "QQ/TxtTitle"));
         string screen = Play.Screen;

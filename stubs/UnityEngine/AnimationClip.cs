@@ -9,7 +9,6 @@ namespace UnityEngine
     public class AnimationClip : Object
     {
         private List<AnimationEvent> _events = new List<AnimationEvent>();
-        internal bool loop;
         public float length { get; internal set; } = 1f;
         public AnimationEvent[] events { get { return _events.ToArray(); } set { _events = new List<AnimationEvent>(value); } }
         public void AddEvent(AnimationEvent evt) { _events.Add(evt); }

@@ -11,7 +11,6 @@ namespace UnityEngine
         public float speed { get; set; } = 1f;
         public float time { get; set; }
         public float length { get { return clip.length; } }
-        public float normalizedTime { get { return time / length; } set { time = value * length; } }
         internal AnimationState Copy() { return (AnimationState)MemberwiseClone(); }
     }
 }

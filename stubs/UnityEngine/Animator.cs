@@ -1,4 +1,4 @@
-// Stand-in for Unity: UnityEngine.Animator; its states are the controller's blank clips, entered by Play/CrossFade/SetTrigger.
+// Stand-in for Unity: UnityEngine.Animator; its states are the controller's blank clips, entered by Play/SetTrigger.
 namespace UnityEngine
 {
     /// <summary>Plays the clips of its controller (state name = clip name) and fires their events; nothing plays until a state is entered.</summary>
@@ -30,7 +30,6 @@ namespace UnityEngine
             _time = keep ? 0f : normalizedTime * c.length;
             _first = true;
         }
-        public void CrossFade(string stateName, float normalizedTransitionDuration) { Play(stateName); }
         /// <summary>Starts the clip named like the trigger, else the controller's first clip (a blank controller has no transitions to read).</summary>
         public void SetTrigger(string name)
         {
@@ -39,14 +38,7 @@ namespace UnityEngine
             if (c != null) Play(c.name, 0, 0f);
         }
 
-        /// <summary>The current state (an empty one before any clip plays).</summary>
-        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
-        {
-            return _clip == null ? default(AnimatorStateInfo)
-                : new AnimatorStateInfo { stateName = _clip.name, length = _clip.length, normalizedTime = _clip.length > 0f ? _time / _clip.length : 0f };
-        }
-
-        /// <summary>Advances the current state; a looping clip fires its events each pass, another once, then stays at its end.</summary>
+        /// <summary>Advances the current state; its clip fires its events once, then stays at its end.</summary>
         void ITicked.Tick(float scaled, float unscaled)
         {
             if (_clip == null) return;
@@ -55,12 +47,7 @@ namespace UnityEngine
             bool first = _first;
             _first = false;
             _time = to;
-            if (!c.loop || len <= 0f) { if (from < len || first) c.Fire(gameObject, System.Math.Min(from, len), System.Math.Min(to, len), first); return; }
-            for (float pass = (float)System.Math.Floor(from / len) * len; pass <= to && c == _clip; pass += len)
-            {
-                c.Fire(gameObject, System.Math.Max(from - pass, 0f), System.Math.Min(to - pass, len), first || pass > from);
-                first = false;
-            }
+            if (from < len || first) c.Fire(gameObject, System.Math.Min(from, len), System.Math.Min(to, len), first);
         }
     }
 }

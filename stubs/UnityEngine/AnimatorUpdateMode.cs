@@ -1,6 +1,6 @@
 // Stand-in for Unity: UnityEngine.AnimatorUpdateMode, which clock an Animator follows.
 namespace UnityEngine
 {
-    /// <summary>Normal follows game time; UnscaledTime ignores timeScale.</summary>
-    public enum AnimatorUpdateMode { Normal = 0, AnimatePhysics = 1, UnscaledTime = 2 }
+    /// <summary>UnscaledTime ignores timeScale (the default, 0, follows game time).</summary>
+    public enum AnimatorUpdateMode { UnscaledTime = 2 }
 }

@@ -26,7 +26,5 @@ namespace UnityEngine
             Runtime.Quit();
             PlayerPrefs.Save();
         }
-        /// <summary>Prints the address (no browser here).</summary>
-        public static void OpenURL(string url) { Console.WriteLine("OpenURL: " + url); }
     }
 }

@@ -14,7 +14,6 @@ namespace UnityEngine
 
         public T GetComponent<T>() { return go.GetComponent<T>(); }
         public T[] GetComponents<T>() { return go.GetComponents<T>(); }
-        public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(); }
 
         /// <summary>Called by Instantiate on the fresh copy, to give it its own copies of owned state.</summary>
         internal virtual void OnCloned() { }

@@ -10,7 +10,6 @@ namespace UnityEngine
         private static readonly List<Coroutine> _all = new List<Coroutine>();
         private readonly Stack<IEnumerator> _stack = new Stack<IEnumerator>();
         private MonoBehaviour _owner;
-        private IEnumerator _root;
         internal bool done;
         private object _wait;
         private float _until;
@@ -25,15 +24,15 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the the game object '" + mb.name + "' is inactive!");
                 return null;
             }
-            var c = new Coroutine { _owner = mb, _root = routine };
+            var c = new Coroutine { _owner = mb };
             c._stack.Push(routine);
             _all.Add(c);
             c.Run();
             return c;
         }
-        internal static void Stop(MonoBehaviour mb, IEnumerator routine)
+        internal static void Stop(MonoBehaviour mb)
         {
-            foreach (Coroutine c in _all) if (c._owner == mb && (routine == null || c._root == routine)) c.done = true;
+            foreach (Coroutine c in _all) if (c._owner == mb) c.done = true;
         }
         internal static void Clear() { _all.Clear(); }
 

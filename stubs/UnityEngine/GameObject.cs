@@ -64,7 +64,5 @@ namespace UnityEngine
             return placeholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract ? AddComponent(type) : null;
         }
         public T[] GetComponents<T>() { return components.FindAll(c => c is T).ConvertAll(c => (T)(object)c).ToArray(); }
-        /// <summary>First T on this object or an active child below it; on a placeholder a missing one is added here.</summary>
-        public T GetComponentInChildren<T>() { Component c = _transform.FindInTree(typeof(T)); return c != null ? (T)(object)c : GetComponent<T>(); }
     }
 }

@@ -12,7 +12,6 @@ namespace UnityEngine
 
         public static bool GetKeyDown(KeyCode key) { return _down.Contains(key); }
         public static bool GetKeyUp(KeyCode key) { return _up.Contains(key); }
-        public static bool GetKey(KeyCode key) { return _held.Contains(key); }
 
         internal static void Queue(KeyCode key, bool down) { _queue.Add(new KeyValuePair<KeyCode, bool>(key, down)); }
         internal static void Press(KeyCode key) { Queue(key, true); _pressed.Add(key); }

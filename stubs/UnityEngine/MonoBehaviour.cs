@@ -10,8 +10,6 @@ namespace UnityEngine
 
         /// <summary>Runs the routine now up to its first yield, then after Update each frame it is due.</summary>
         public Coroutine StartCoroutine(IEnumerator routine) { return Coroutine.Start(this, routine); }
-        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
-        public void StopCoroutine(IEnumerator routine) { Coroutine.Stop(this, routine); }
-        public void StopAllCoroutines() { Coroutine.Stop(this, null); }
+        public void StopAllCoroutines() { Coroutine.Stop(this); }
     }
 }

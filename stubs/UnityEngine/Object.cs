@@ -41,8 +41,6 @@ namespace UnityEngine
 
         /// <summary>A copy: of a GameObject (or a component's GameObject) with its tree and components, awake if active.</summary>
         public static Object Instantiate(Object original) { return Cloner.Clone(original, null); }
-        /// <summary>A copy placed under parent, keeping its local position.</summary>
-        public static Object Instantiate(Object original, Transform parent) { return Cloner.Clone(original, parent); }
         public static T Instantiate<T>(T original) where T : Object { return (T)Cloner.Clone(original, null); }
         public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Cloner.Clone(original, parent); }
     }

@@ -7,7 +7,7 @@ using System.Text.Json;
 
 namespace UnityEngine
 {
-    /// <summary>Int/float/string values by key, kept in persistentDataPath/PlayerPrefs.json.</summary>
+    /// <summary>Int/string values by key, kept in persistentDataPath/PlayerPrefs.json.</summary>
     public static class PlayerPrefs
     {
         private static Dictionary<string, object> _values;
@@ -30,7 +30,6 @@ namespace UnityEngine
                         switch (kv.Value[0])
                         {
                             case 'i': _values[kv.Key] = int.Parse(v, CultureInfo.InvariantCulture); break;
-                            case 'f': _values[kv.Key] = float.Parse(v, CultureInfo.InvariantCulture); break;
                             default: _values[kv.Key] = v; break;
                         }
                     }
@@ -41,14 +40,9 @@ namespace UnityEngine
         private static void Set(string key, object value) { Values[key] = value; _dirty = true; }
 
         public static int GetInt(string key, int defaultValue = 0) { return Get(key, defaultValue); }
-        public static float GetFloat(string key, float defaultValue = 0f) { return Get(key, defaultValue); }
         public static string GetString(string key, string defaultValue = "") { return Get(key, defaultValue); }
         public static void SetInt(string key, int value) { Set(key, value); }
-        public static void SetFloat(string key, float value) { Set(key, value); }
         public static void SetString(string key, string value) { Set(key, value ?? ""); }
-        public static bool HasKey(string key) { return Values.ContainsKey(key); }
-        public static void DeleteKey(string key) { if (Values.Remove(key)) _dirty = true; }
-        public static void DeleteAll() { Values.Clear(); _dirty = true; }
 
         /// <summary>Writes the values to the file.</summary>
         public static void Save()
@@ -57,7 +51,7 @@ namespace UnityEngine
             var data = new Dictionary<string, string>();
             foreach (var kv in _values)
                 data[kv.Key] = kv.Value is int i ? "i:" + i.ToString(CultureInfo.InvariantCulture)
-                    : kv.Value is float f ? "f:" + f.ToString("R", CultureInfo.InvariantCulture) : "s:" + kv.Value;
+                    : "s:" + kv.Value;
             Directory.CreateDirectory(Application.persistentDataPath);
             File.WriteAllText(FilePath, JsonSerializer.Serialize(data));
             _dirty = false;

@@ -72,7 +72,7 @@ namespace UnityEngine
             foreach (Component c in go.components.ToArray())
                 if (c is MonoBehaviour mb)
                 {
-                    Coroutine.Stop(mb, null);
+                    Coroutine.Stop(mb);
                     if (mb.live) SetLive(mb, false);
                 }
             foreach (Transform ch in go.transform.children.ToArray()) Deactivate(ch.go);
@@ -100,7 +100,7 @@ namespace UnityEngine
             {
                 if (c is MonoBehaviour mb && callbacks)
                 {
-                    Coroutine.Stop(mb, null);
+                    Coroutine.Stop(mb);
                     if (mb.live) SetLive(mb, false);
                     if (mb.awoken) Messages.Call(mb, "OnDestroy");
                 }

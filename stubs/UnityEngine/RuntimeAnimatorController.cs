@@ -10,7 +10,7 @@ namespace UnityEngine
     {
         public AnimationClip[] animationClips { get; private set; }
 
-        /// <summary>A new blank controller; the file has one clip a line: name TAB lengthSeconds [TAB loop].</summary>
+        /// <summary>A new blank controller; the file has one clip a line: name TAB lengthSeconds.</summary>
         internal static RuntimeAnimatorController Blank(string name)
         {
             var clips = new List<AnimationClip>();
@@ -19,7 +19,7 @@ namespace UnityEngine
             {
                 string[] f = line.Trim().Split('\t');
                 if (f.Length > 1 && float.TryParse(f[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float len))
-                    clips.Add(new AnimationClip { name = f[0], length = len, loop = f.Length > 2 && f[2] == "loop" });
+                    clips.Add(new AnimationClip { name = f[0], length = len });
             }
             return new RuntimeAnimatorController { name = name, animationClips = clips.ToArray() };
         }

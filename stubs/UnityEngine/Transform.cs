@@ -59,7 +59,6 @@ namespace UnityEngine
             get { return parentT == null ? localRotation : parentT.rotation * localRotation; }
             set { localRotation = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value; }
         }
-        public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
         public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
         internal Vector3 lossyScale { get { return parentT == null ? localScale : Vector3.Scale(parentT.lossyScale, localScale); } }
 
@@ -88,14 +87,6 @@ namespace UnityEngine
                 t = c;
             }
             return t;
-        }
-
-        internal Component FindInTree(Type type)
-        {
-            if (!go.activeInHierarchy) return null;
-            Component found = go.components.Find(type.IsInstanceOfType);
-            foreach (Transform ch in children) found = found ?? ch.FindInTree(type);
-            return found;
         }
     }
 }

@@ -52,19 +52,31 @@ public class AlneNorAdManager
     }
 
     /// <summary>
-    /// Shows an interstitial.
+    /// Whether the save has ads removed: VIP, or no-ads bought alone or with the super package.
+    /// </summary>
+    private static bool AdsRemoved
+    {
+        get { return SaveDataManager.Instance.IsVip || SaveDataManager.Instance.HasNoadv; }
+    }
+
+    /// <summary>
+    /// Shows an interstitial, unless ads are removed.
     /// </summary>
     public void ShowInterstitial(string page)
     {
+        if (AdsRemoved)
+            return;
         AlneNorSdk.ShowInterstitial(page);
         PlayerPrefsTools.SetInsShowNum(PlayerPrefsTools.InsShowNum + 1);
     }
 
     /// <summary>
-    /// Shows a native ad in the given rectangle.
+    /// Shows a native ad in the given rectangle, unless ads are removed.
     /// </summary>
     public void ShowNative(float width, float height, float x, float y, string page)
     {
+        if (AdsRemoved)
+            return;
         AlneNorSdk.ShowNative(width, height, x, y, page);
     }
 
@@ -144,6 +156,7 @@ public class AlneNorAdManager
             {
                 save.BuySuperPackage();
                 PlayerPrefs.SetInt("SupPackeBuy", 1);
+                PlayerPrefs.SetInt("PauseLogo", 1);
                 BaseDialog<SuperPackageAffimDialog>.Instance.Show();
             }
             else

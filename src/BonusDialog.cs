@@ -36,9 +36,9 @@ public class BonusDialog : BaseDialog<BonusDialog>
     }
 
     /// <summary>
-    /// Opens on top showing "name x count". Collect runs closeHandle; the double button runs
-    /// doubleHandle after a finished video and then closeHandle. closeHandle is expected to hide
-    /// this dialog.
+    /// Opens on top showing "name x count". Collect runs closeHandle; the double button, shown
+    /// while today's doubles allow it, runs doubleHandle after a finished video and then
+    /// closeHandle. closeHandle is expected to hide this dialog.
     /// </summary>
     public void ShowBonusGetItemTips(string iconPath, string name, int count, OnClickHandle closeHandle, OnClickHandle doubleHandle)
     {
@@ -52,6 +52,8 @@ public class BonusDialog : BaseDialog<BonusDialog>
         _txtDes.text = LanguageManager.Instance.GetValueToFormat(1005008, name, count.ToString());
         _txtBtnClose.text = LanguageManager.Instance.GetValue(1013002);
         _txtBtnDouble.text = LanguageManager.Instance.GetValue(1013003);
+        PlayerDataManager.Instance.CheckVideoAdAwardBoubleState();
+        _btnDouble.gameObject.SetActive(PlayerDataManager.Instance.HaveVideoAdAwardDouble);
     }
 
     private void OnBtnClick(MultiImageButton btn)

@@ -281,7 +281,7 @@ public class CompetitionManager : MonoBehaviour
 
     /// <summary>
     /// Settles the result: club score, exp and level (SaveDataManager) and the player's win/loss
-    /// records, the lease glove use and the first-match offer.
+    /// records and the first-match offer.
     /// </summary>
     public void SettleBoxerAndClubInfo()
     {
@@ -296,10 +296,6 @@ public class CompetitionManager : MonoBehaviour
         if (IsBlueWin)
         {
             playerData.AddVictoryNum();
-        }
-        if (playerData.EquipLeaseGlove)
-        {
-            playerData.DoneLeaseBeUsed();
         }
     }
 }

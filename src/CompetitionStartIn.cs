@@ -42,6 +42,9 @@ public class CompetitionStartIn : MonoBehaviour
         JsonBoxerInfo boxerInfo = save.CurBoxerInfo;
         BoxerContent boxer = cm.FindContent<BoxerContent>(save.CurBoxerId, cm.DicBoxerContents);
         GloveContent glove = UtilsTools.FindGloveContent(playerData.EquipLeaseGlove ? GameConfig.LEASE_GLOVE_ID : boxerInfo.GloveId);
+        // A lease is spent as its glove is put on.
+        if (playerData.EquipLeaseGlove)
+            playerData.DoneLeaseBeUsed();
         ShortContent shorts = cm.FindContent<ShortContent>(boxerInfo.ShortId, cm.DicShortsContents);
         BoxerState blue = BuildBoxer(BLUE_CODE, save.CurBoxerId, BoxerBluePos,
             boxer.Vitality + glove.Vitality + shorts.Vitality,

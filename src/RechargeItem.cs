@@ -53,6 +53,7 @@ public class RechargeItem : BaseComponet
         _imgChoose = ComTran.Find("TxtPrice/Txt/Img").GetComponent<Image>();
         _btnBuy.onClick.RemoveAllListeners();
         _btnBuy.onClick.AddListener(() => OnClickBtn(_btnBuy));
+        _btnFreeGet.onClick.RemoveAllListeners();
     }
     private void OnCountZero()
     {

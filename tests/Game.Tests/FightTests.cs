@@ -288,6 +288,9 @@ public class FightTests
     {
         FightPlay.MakeClub();
         PlayerPrefsTools.SetMainNum(3);
+        // The last lease of today.
+        SaveDataManager.Instance.RefreshDayAwardRecordTime();
+        PlayerPrefsTools.SetLeaseResideNum(1);
         FightPlay.StartMatch(80);
         float strength = FightPlay.Blue.Strength;
         FightPlay.KnockDown(FightPlay.Blue, KeyCode.U);
@@ -302,9 +305,12 @@ public class FightTests
         GloveContent own = UtilsTools.FindGloveContent(SaveDataManager.Instance.CurBoxerInfo.GloveId);
         GloveContent lease = UtilsTools.FindGloveContent(GameConfig.LEASE_GLOVE_ID);
         Assert.Equal(strength - own.Strength + lease.Strength, FightPlay.Blue.Strength);
-        FightPlay.KnockDown(FightPlay.Red, KeyCode.W);
-        Play.Run(8);
+        // The lease is spent as it is put on: losing with it offers no other.
+        Assert.Equal(0, PlayerPrefsTools.LeaseResidueNum);
+        FightPlay.KnockDown(FightPlay.Blue, KeyCode.U);
+        Play.Click("UIRoot/ResurgenceDialog/Window/BtnClose", 8);
+        Assert.False(MenuSetup.Shown("UIRoot/LeaseItemDialog"));
         Assert.False(PlayerDataManager.Instance.EquipLeaseGlove);
-        Assert.Equal(GameConfig.LEASE_TIMES_EVERY_DAY - 1, PlayerPrefsTools.LeaseResidueNum);
+        Assert.Equal(0, PlayerPrefsTools.LeaseResidueNum);
     }
 }

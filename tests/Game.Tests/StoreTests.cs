@@ -160,6 +160,13 @@ public class StoreTests
         Assert.False(MenuSetup.Shown("UIRoot/RechargeDialog"));
         OpenRecharge();
         Assert.Equal(offers, Offers());
+
+        // A free offer shown again pays once a press.
+        Play.Click("UIRoot/RechargeDialog/Window/BtnClose");
+        OpenRecharge();
+        Play.Click(Offer("Free Coins") + Free);
+        Assert.Equal(500, Save.Money);
+        Assert.Equal(1, PlayerPrefsTools.MoneyVideoNum);
     }
 
     [Fact]
@@ -186,10 +193,13 @@ public class StoreTests
         Assert.False(Save.IsVip);
         Assert.Equal(30300, Save.Money);
 
+        // The next launch shows no interstitial.
+        int shown = PlayerPrefsTools.InsShowNum;
         Play.Reset();
         Play.Launch();
         Assert.True(Save.HasNoadv);
         Assert.Equal(30300, Save.Money);
+        Assert.Equal(shown, PlayerPrefsTools.InsShowNum);
     }
 
     [Fact]
@@ -211,6 +221,7 @@ public class StoreTests
         Assert.Equal(15, Save.Energy);
         Assert.True(Save.HasSuperPackageOrNoAdv);
         Assert.True(Save.HasNoadv);
+        Assert.Equal(1, PlayerPrefs.GetInt("PauseLogo"));
         Assert.False(Save.IsVip);
         Assert.Equal("Purchase successful!", MenuSetup.Text("UIRoot/SuperPackageAffimDialog/Window/Content/TxtInfo1"));
         Assert.False(MenuSetup.Shown(Top + "Supakage"));

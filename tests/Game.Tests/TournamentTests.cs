@@ -31,6 +31,10 @@ public class TournamentTests
         SaveDataManager save = SaveDataManager.Instance;
         int money = save.Money;
         int energy = save.Energy;
+        // Both of today's reward doubles are taken.
+        save.AddRewardDoubleTime();
+        save.AddRewardDoubleTime();
+        save.RefreshRewardDoubleRecordTime();
         Play.Click("UIRoot/MainMenuDialog/BattleSubDialog/BtnCompetition");
         int fee = UtilsTools.GetCurGeneralCompetitionCostCostContent().CostMoney;
         AssertShown(FEE + "TxtInfo", LanguageManager.Instance.GetValueToFormat(4001003, fee.ToString()));
@@ -63,6 +67,7 @@ public class TournamentTests
         FightPlay.KnockDown(FightPlay.Red, KeyCode.W);
         Play.Run(8);
         Assert.Equal(1, PlayerPrefsTools.ChampionshipNum);
+        Assert.False(MenuSetup.Shown("UIRoot/BonusDialog/Window/Content/BtnDouble"));
         Play.Click("UIRoot/BonusDialog/Window/Content/BtnClose");
         Play.Click("UIRoot/ScoreBoardDialog/BtnContinue");
         Play.Click(FEE + "Btn/BtnMoney");

@@ -168,6 +168,8 @@ public class TipsDialog : BaseDialog<TipsDialog>
 
     public void ShowMoneyNoEnouoghTips()
     {
+        // Its Watch Video pays the coins of GetItemDefeatTips for every caller.
+        PlayerPrefs.SetInt("MoneyNoEnough", 1);
         Show();
         SetBtnCloseVisble(true);
         BaseDialog<TipsDialog>.Instance.SetHierarchy(true);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using UnityEngine;
@@ -11,11 +12,12 @@ const float FRAME = 1f / 30;
 const float SETTLE = 2f;
 const float KEY_SETTLE = 0.2f;
 
-string save = "save", lang = null, scene = null;
+string save = "save", lang = null;
+var scenes = new List<string>();
 for (int i = 0; i < args.Length; i++)
 {
     if (args[i] == "--lang") lang = args[++i];
-    else if (args[i] == "--scene") scene = args[++i];
+    else if (args[i] == "--scene") scenes.Add(args[++i]);
     else save = args[i];
 }
 Directory.CreateDirectory(save);
@@ -25,9 +27,14 @@ Application.systemLanguage = lang == "zh" ? SystemLanguage.Chinese : SystemLangu
 
 Scenes.Register();
 
-if (scene == null) UnityEngine.SceneManagement.SceneManager.LoadScene(0);
-else new GameObject(scene).AddComponent(typeof(FirstIn).Assembly.GetType(scene));
-Run(SETTLE);
+if (scenes.Count == 0) UnityEngine.SceneManagement.SceneManager.LoadScene(0);
+// Each --scene script is added after the one before has run.
+foreach (string scene in scenes)
+{
+    new GameObject(scene).AddComponent(typeof(FirstIn).Assembly.GetType(scene));
+    Run(SETTLE);
+}
+if (scenes.Count == 0) Run(SETTLE);
 
 string line;
 while ((line = Console.ReadLine()) != null)

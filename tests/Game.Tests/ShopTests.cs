@@ -31,6 +31,10 @@ public class ShopTests
         Assert.Equal(100, save.Money);
         Assert.False(save.FindJsonBoxerInfo(1002).IsOwn);
         Assert.Equal("Not enough coins", MenuSetup.Text("UIRoot/TipsDialog/Window/Content/GetItemDefeat/TxtDes"));
+
+        // The notice's video pays coins.
+        Play.Click("UIRoot/TipsDialog/Window/Content/GetItemDefeat/Btn/BtnWatchVideos");
+        Assert.Equal(100 + PlayerDataManager._ResurgenceForMoney, save.Money);
     }
 
     [Fact]

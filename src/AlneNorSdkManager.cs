@@ -4,7 +4,6 @@
 public class AlneNorSdkManager
 {
     private static AlneNorSdkManager _instance;
-    private bool _isBuilt;
 
     /// <summary>
     /// The one manager, made on first use.
@@ -20,13 +19,10 @@ public class AlneNorSdkManager
     }
 
     /// <summary>
-    /// Starts the SDK and the store; later calls do nothing.
+    /// Starts the SDK and the store.
     /// </summary>
     public void Build()
     {
-        if (_isBuilt)
-            return;
-        _isBuilt = true;
         AlneNorSdk.Init();
         AlneNorSdk.InitStore();
     }

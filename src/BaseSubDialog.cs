@@ -95,11 +95,4 @@ public abstract class BaseSubDialog
     public virtual void RecycleCom()
     {
     }
-
-    /// <summary>
-    /// Per-frame logic, for a sub-dialog that subscribes it to UITimerManager.UpdateDelegateEvent.
-    /// </summary>
-    public virtual void Update()
-    {
-    }
 }

@@ -97,11 +97,6 @@ public class WelcomeCreateClubSubDialog : BaseSubDialog
         else if (btn == _btnNext)
         {
             string clubName = _inputName.text.Trim();
-            if (clubName.Length == 0)
-            {
-                BaseDialog<InformDialog>.Instance.ShowInform(LanguageManager.Instance.GetValue(1006011));
-                return;
-            }
             WelcomeDialog welcome = BaseDialog<WelcomeDialog>.Instance;
             welcome.SetClubName(clubName);
             welcome.SetClubFlagIconPath(_flags[_flagIndex].FlagPath);

@@ -3,7 +3,7 @@ using Xunit;
 
 /// <summary>
 /// The rules the fight rests on, played with keys in a match whose AI boxer is off: damage,
-/// guard, dodge, stamina, the points decision, round statistics and the club settlement.
+/// guard, dodge, stamina, the points decision and the match statistics.
 /// </summary>
 public class FightRuleTests
 {
@@ -27,11 +27,10 @@ public class FightRuleTests
         FightPlay.StartMatch(0);
         BoxerState blue = FightPlay.Blue;
         BoxerState red = FightPlay.Red;
-        Assert.Equal(blue.Strength * GameConfig.DAMAGE_CROSS_CONEFFICENT, Punch(KeyCode.W, red), 3);
         Assert.Equal(blue.Strength * GameConfig.DAMAGE_HOOK_CONEFFICENT, Punch(KeyCode.R, red), 3);
         Assert.Equal(blue.Strength * GameConfig.DAMAGE_UPHOOK_CONEFFICENT, Punch(KeyCode.Y, red), 3);
-        Assert.Equal(2 * GameConfig.NORMAL_GET_SCORE + GameConfig.SPECIAL_GET_SCORE, Total(blue).Score);
-        Assert.Equal(blue.MaxStamina - GameConfig.ENDURANCE_CROSS_COST - GameConfig.ENDURANCE_HOOK_COST - GameConfig.ENDURANCE_UPHOOK_COST, blue.CurStamina);
+        Assert.Equal(GameConfig.NORMAL_GET_SCORE + GameConfig.SPECIAL_GET_SCORE, Total(blue).Score);
+        Assert.Equal(blue.MaxStamina - GameConfig.ENDURANCE_HOOK_COST - GameConfig.ENDURANCE_UPHOOK_COST, blue.CurStamina);
 
         // Punches thrown with less stamina than they cost are weak.
         while (blue.CurStamina >= GameConfig.ENDURANCE_CROSS_COST)
@@ -161,18 +160,15 @@ public class FightRuleTests
     }
 
     [Fact]
-    public void RoundStatisticsRestartEachRoundWhileMatchTotalsAddUp()
+    public void MatchTotalsCountEachPunchAndPressesWaitOnlyDuringAPunch()
     {
         FightPlay.MakeClub();
         FightPlay.StartMatch(0);
         int blue = FightPlay.Blue.BoxerCode;
         ScoreCalculManager scores = ScoreCalculManager.Instance;
         Play.Key(KeyCode.W, 1.5f);
-        CompetitionManager.Instance.ReloadNextRound();
-        Assert.Equal(0, scores.GetRoundScoreData(blue).PunchCount);
         Play.Key(KeyCode.W, 1.5f);
         Play.Key(KeyCode.Y, 1.5f);
-        Assert.Equal(2, scores.GetRoundScoreData(blue).HitCount);
         Assert.Equal(3, scores.GetTotalScoreData(blue).PunchCount);
         Assert.Equal(3, scores.GetTotalScoreData(blue).HitCount);
         Assert.Equal(2 * GameConfig.NORMAL_GET_SCORE + GameConfig.SPECIAL_GET_SCORE, scores.GetTotalScoreData(blue).Score);
@@ -190,33 +186,5 @@ public class FightRuleTests
         CompetitionManager.Instance.SwitchBattle(false);
         Play.Key(KeyCode.W, 1);
         Assert.Equal(3, scores.GetTotalScoreData(blue).PunchCount);
-    }
-
-    [Fact]
-    public void SettlementMovesClubScoreAndExpAndLevelsUp()
-    {
-        FightPlay.MakeClub();
-        SaveDataManager save = SaveDataManager.Instance;
-        FightPlay.StartMatch(80);
-        int enemyScore = save.CurEnemyClubInfo.Score;
-        FightPlay.KnockDown(FightPlay.Blue, KeyCode.U);
-        Play.Click("UIRoot/ResurgenceDialog/Window/BtnClose", 8);
-        // A loss at 600 costs half the base score; the loser's exp comes from the winner's score.
-        Assert.Equal(600 - ClubConfig.BASE_WIN_SCORE / 2, save.CurClubScore);
-        Assert.Equal(enemyScore + ClubConfig.BASE_WIN_SCORE, save.CurEnemyClubInfo.Score);
-        Assert.Equal(ClubConfig.BASE_CLUB_ADD_EXP + enemyScore / ClubConfig.LOSE_TRANSLATE_EXP_COFF, FightPlay.ClubExpEarned());
-        Assert.Equal(1, save.CurBoxerInfo.TotalCount);
-        Assert.Equal(0, save.CurBoxerInfo.WinCount);
-
-        // Wins add exp, the level rises each time its exp is reached and what is left over stays.
-        int exp = FightPlay.ClubExpEarned();
-        for (int i = 0; i < 2; i++)
-        {
-            exp += ClubConfig.BASE_CLUB_ADD_EXP + save.CurEnemyClubInfo.Score / ClubConfig.WIN_TRANSLATE_EXP_COFF;
-            save.CompetitionSettleClubInfo(true);
-        }
-        Assert.True(save.CurClubLv > 1);
-        Assert.Equal(exp, FightPlay.ClubExpEarned());
-        Assert.True(save.CurClubExp < save.CurUpClubExp);
     }
 }

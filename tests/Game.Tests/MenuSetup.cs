@@ -8,7 +8,6 @@ using System.Linq;
 public static class MenuSetup
 {
     public const string Top = "UIRoot/MainMenuDialog/Top/";
-    public const string Items = "UIRoot/MainMenuDialog/InfoSubDialog/ItemPanel/Viewport/Content/";
 
     /// <summary>
     /// A new user whose club "Tigers" (boxer 1001, 300 coins, 5 energy) exists and whose guide is

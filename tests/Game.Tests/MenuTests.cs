@@ -69,9 +69,6 @@ public class MenuTests
         Assert.False(MenuSetup.Shown("UIRoot/MainMenuDialog"));
         Play.Click(w + "WelcomWindow/BtnStart");
 
-        // Next without a name only tells the user to enter one.
-        Play.Click(w + "CreateClubWindow/BtnNext", 0.1f);
-        Assert.Contains("Text \"Please enter a club name\"", Play.Screen);
         Assert.True(Host.Type(w + "CreateClubWindow/Name/InputName", " Tigers "));
         Play.Click(w + "CreateClubWindow/Flag/BtnChange");
         Play.Click(w + "CreateClubWindow/Color/BtnChange");

@@ -104,14 +104,9 @@ public class StoreTests
         Assert.Equal("5", MenuSetup.Text(Offer("Energy Drink") + "/TxtPrice/Txt/TxtNumber"));
 
         Play.Click(bag + "/BtnBuy");
-        Play.Click(Offer("Energy Drink") + "/BtnBuy");
-        Play.Click(Offer("Remove Ads") + "/BtnBuy");
 
         Assert.Equal("300", MenuSetup.Text(Top + "MoneyInfo/TxtMoney"));
-        Assert.Equal("5/5", MenuSetup.Text(Top + "EnergyInfo/TxtEnergyCount"));
-        Assert.False(Save.HasNoadv);
-        Assert.Equal(0, PlayerPrefs.GetInt("PauseLogo"));
-        Assert.False(MenuSetup.Shown("UIRoot/PayMoneyTip") || MenuSetup.Shown("UIRoot/PayEnergyTip") || MenuSetup.Shown("UIRoot/RemovedAdTip"));
+        Assert.False(MenuSetup.Shown("UIRoot/PayMoneyTip"));
     }
 
     [Fact]

@@ -27,14 +27,17 @@ Application.systemLanguage = lang == "zh" ? SystemLanguage.Chinese : SystemLangu
 
 Scenes.Register();
 
-if (scenes.Count == 0) UnityEngine.SceneManagement.SceneManager.LoadScene(0);
+if (scenes.Count == 0)
+{
+    UnityEngine.SceneManagement.SceneManager.LoadScene(0);
+    Run(SETTLE);
+}
 // Each --scene script is added after the one before has run.
 foreach (string scene in scenes)
 {
     new GameObject(scene).AddComponent(typeof(FirstIn).Assembly.GetType(scene));
     Run(SETTLE);
 }
-if (scenes.Count == 0) Run(SETTLE);
 
 string line;
 while ((line = Console.ReadLine()) != null)

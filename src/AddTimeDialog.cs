@@ -71,8 +71,8 @@ public class AddTimeDialog : BaseDialog<AddTimeDialog>
         OpenTimeCutDown();
         UITimerManager.Instance.UpdateDelegateEvent += Update;
         
-        // The video button only appears when an ad is ready and the player still has add-time uses
-        // left.
+        // From two main sessions on, the video button only appears when an ad is ready and the
+        // player still has add-time uses left.
         if (AlneNorAdManager.Instance.HaveVideo(AlneNorSdk.PAGE_MAIN) && PlayerPrefsTools.AddTimeNum > 0)
         {
             _btnVideo.gameObject.SetActive(true);
@@ -84,10 +84,11 @@ public class AddTimeDialog : BaseDialog<AddTimeDialog>
         
         AlneNorAdManager.Instance.TrackEvent("pea9rv", false);
 
-        // Before two main sessions the money button is hidden and the video button gets a
+        // Before two main sessions the money button is hidden and the video button is shown with a
         // different label; its click then grants time with no ad.
         if (PlayerPrefsTools.MainNum < 2)
         {
+            _btnVideo.gameObject.SetActive(true);
             _btnMoney.gameObject.SetActive(false);
             _txtBtnVideo.text = LanguageManager.Instance.GetValue(1014006);
         }

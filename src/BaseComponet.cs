@@ -76,9 +76,6 @@ public abstract class BaseComponet : IBaseComponet
     /// </summary>
     public virtual void Recycle()
     {
-        // A dialog may give back an item it lists twice; its object goes into the pool once.
-        if (Pool(ComType).Contains(ComGo))
-            return;
         SetVisble(false);
         ComTran.SetParent(UIManager.Instance.transform, false);
         Pool(ComType).Push(ComGo);

@@ -35,11 +35,12 @@ public class FxObject : MonoBehaviour
         {
             return;
         }
-        // Non-looping effects free themselves once finished. Looping ones stay in use until they
-        // are recycled or taken over.
+        // Non-looping effects free themselves once finished, through the manager so that they go
+        // back under it. Looping ones stay in use until they are recycled or taken over.
         if (_particleSystem.isStopped)//已停止播放，自动回收
         {
-            RecycleFxObject();
+            FxControlManager.Instance.RecycleFxObject(this);
+            return;
         }
         _playTime += Time.deltaTime;
     }

@@ -36,8 +36,8 @@ public class HitBoxComponet : MonoBehaviour
         {
             return;
         }
-        // Copies only the bone's world position on each physics step. Rotation is not followed, so
-        // box shapes keep their parent's orientation.
-        transform.position = HitBoxDate.BoneBip.position;
+        // Follows the bone's world position, moved by the anchor offset, on each physics step.
+        // Rotation is not followed, so box shapes keep their parent's orientation.
+        transform.position = HitBoxDate.BoneBip.position + HitBoxDate.Offset;
     }
 }

@@ -112,12 +112,7 @@ public class LeaseItemDialog : BaseDialog<LeaseItemDialog>
             // The lease path runs only when a video is available; otherwise the click does
             // nothing.
             if (AlneNorAdManager.Instance.HaveVideo(AlneNorSdk.PAGE_MAIN)) {
-                // LeaseSuccess, HideByAnim and the scoreboard call run here and again in the video
-                // callback, so one click can run them twice.
-                PlayerDataManager.Instance.LeaseSuccess();
-                HideByAnim();
-                //下一场比赛
-                BaseDialog<ScoreBoardDialog>.Instance.BtnContinueBackMainMenu();
+                // The lease is given, and the next match reached, only in the video callback.
                 AlneNorAdManager.Instance.PlayVideo(1, AlneNorSdk.PAGE_MAIN, (onFinish) => {
                     AlneNorAdManager.Instance.TrackEvent("e9u7g5", false);
                     PlayerDataManager.Instance.LeaseSuccess();

@@ -118,6 +118,7 @@ public class MainMenuStartIn : MonoBehaviour {
 			return;
 		}
 		if (PlayerDataManager.Instance.IsNeedShowInterstitialWhenWin) {
+			AlneNorAdManager.Instance.ShowInterstitial(AlneNorSdk.PAGE_SUCCESS);
 			Debug.Log("插屏");
 			AlneNorAdManager.Instance.TrackEvent("4qwn3g");
 			PlayerDataManager.Instance.DoneWinInterstitial();

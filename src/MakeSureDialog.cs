@@ -84,10 +84,10 @@ public class MakeSureDialog : BaseDialog<MakeSureDialog> {
     private void OnBtnYesClick()
     {
         UISounds.Instance.PlaySound(UISounds.UISoundType.BtnClick);
+        // Hidden before the callback, so a callback that opens this dialog again leaves it open.
+        Hide();
         if (_onBtnYesHandle != null)
         {
-            // The caller's callback runs before the pause check and before Hide, so it still sees
-            // the dialog as open.
             _onBtnYesHandle();
         }
         // The Pause flag is cleared and saved before the ad is requested, so the interstitial is
@@ -101,18 +101,15 @@ public class MakeSureDialog : BaseDialog<MakeSureDialog> {
             AlneNorAdManager.Instance.TrackEvent("9zkgs8",false);
             AlneNorAdManager.Instance.TrackEvent("sj79yv",false);
         }
-        // The dialog hides after the callback on both buttons, so a callback that reopens this
-        // dialog is then hidden again.
-        Hide();
     }
 
     private void OnBtnNoClick()
     {
         UISounds.Instance.PlaySound(UISounds.UISoundType.BtnClick);
+        Hide();
         if (_onBtnNoHandle != null)
         {
             _onBtnNoHandle();
         }
-        Hide();
     }
 }

@@ -94,6 +94,7 @@ public class MatchDialog : BaseDialog<MatchDialog>
         _curMatchTime = UnityEngine.Random.Range(MATCH_TIME_MIN, MATCH_TIME_MAX);
         _imgProcessBottom.gameObject.SetActive(false);
         _imgProcess.gameObject.SetActive(false);
+        _btnExit.gameObject.SetActive(true);
         //设置文本
         _txtTitle.text = LanguageManager.Instance.GetValue(1002001);
         _txtLoading.text = LanguageManager.Instance.GetValue(1002002);

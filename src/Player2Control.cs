@@ -44,9 +44,6 @@ public class Player2Control : MonoBehaviour {
 			}
 			if (Input.GetKeyDown(KeyCode.L)) {
 				_inputCommond.AddInputCommond(CommondType.GuardOpen);
-			}
-			if (Input.GetKeyDown(KeyCode.L)) {
-				_inputCommond.AddInputCommond(CommondType.GuardOpen);
 			} else if (Input.GetKeyUp(KeyCode.L)) {
 				_inputCommond.AddInputCommond(CommondType.GuardClose);
 			}

@@ -169,20 +169,20 @@ public class RechargeDialog : BaseDialog<RechargeDialog>
         // 检测免费充值是否已用完
         if (PlayerPrefsTools.MoneyVideoNum <= 0)
         {
-            for(int i = 0; i < _listFreeMoneyRechargeItems.Count; ++i)
+            for(int i = _listFreeMoneyRechargeItems.Count - 1; i >= 0; --i)
             {
                 RechargeItem item = _listFreeMoneyRechargeItems[i];
-                item.ComGo.SetActive(false);
+                item.Recycle();
                 _listFreeMoneyRechargeItems.Remove(item);
                 _listRechargeItems.Remove(item);
             }
         }
         if (PlayerPrefsTools.EngryVideoNum <= 0)
         {
-            for(int i = 0; i < _listFreeEnergyRechargeItems.Count; ++i)
+            for(int i = _listFreeEnergyRechargeItems.Count - 1; i >= 0; --i)
             {
                 RechargeItem item = _listFreeEnergyRechargeItems[i];
-                item.ComGo.SetActive(false);
+                item.Recycle();
                 _listFreeEnergyRechargeItems.Remove(item);
                 _listRechargeItems.Remove(item);
             }
@@ -191,10 +191,10 @@ public class RechargeDialog : BaseDialog<RechargeDialog>
         // 检测是否已移除所有广告
         if (PlayerPrefs.GetInt("PauseLogo") == 1)
         {
-            for(int i = 0; i < _listNoAdsRechargeItems.Count; ++i)
+            for(int i = _listNoAdsRechargeItems.Count - 1; i >= 0; --i)
             {
                 RechargeItem item = _listNoAdsRechargeItems[i];
-                item.ComGo.SetActive(false);
+                item.Recycle();
                 _listNoAdsRechargeItems.Remove(item);
                 _listRechargeItems.Remove(item);
             }
@@ -218,23 +218,9 @@ public class RechargeDialog : BaseDialog<RechargeDialog>
             _listRechargeItems[i].Recycle();
         }
         _listRechargeItems.Clear();
-
-        for (int i = 0; i < _listFreeEnergyRechargeItems.Count; i++)
-        {
-            _listFreeEnergyRechargeItems[i].Recycle();
-        }
+        // The items of these lists are in _listRechargeItems too and were given back just above.
         _listFreeEnergyRechargeItems.Clear();
-
-        for (int i = 0; i < _listFreeMoneyRechargeItems.Count; i++)
-        {
-            _listFreeMoneyRechargeItems[i].Recycle();
-        }
         _listFreeMoneyRechargeItems.Clear();
-
-        for (int i = 0; i < _listNoAdsRechargeItems.Count; i++)
-        {
-            _listNoAdsRechargeItems[i].Recycle();
-        }
         _listNoAdsRechargeItems.Clear();
     }
 

@@ -54,6 +54,7 @@ public class RechargeItem : BaseComponet
         _btnBuy.onClick.RemoveAllListeners();
         _btnBuy.onClick.AddListener(() => OnClickBtn(_btnBuy));
         _btnFreeGet.onClick.RemoveAllListeners();
+        _btnFreeGet.onClick.AddListener(() => OnClickBtn(_btnFreeGet));
     }
     private void OnCountZero()
     {
@@ -79,7 +80,6 @@ public class RechargeItem : BaseComponet
                 if (_alneNorRechargeContent.IsFree == true)
                 {
                     _isFree = true;
-                    _btnFreeGet.onClick.AddListener(() => OnClickBtn(_btnFreeGet));
                     _txtFreeGet.text = LanguageManager.Instance.GetValue(1014006);
                 }
             }
@@ -93,7 +93,6 @@ public class RechargeItem : BaseComponet
                 if (_alneNorRechargeContent.IsFree == true)
                 {
                     _isFree = true;
-                    _btnFreeGet.onClick.AddListener(() => OnClickBtn(_btnFreeGet));
                     _txtFreeGet.text = LanguageManager.Instance.GetValue(1014006);
                 }
             }

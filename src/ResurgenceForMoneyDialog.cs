@@ -177,9 +177,7 @@ public class ResurgenceForMoneyDialog : BaseDialog<ResurgenceForMoneyDialog>
     {
         if (btn == _btnVideo)
         {
-            // The allowance is decremented on click, before knowing whether an ad is available,
-            // and the callback may decrement a counter again.
-            PlayerPrefsTools.SetOneFullBlood(PlayerPrefsTools.OneFullBlood - 1);
+            // The callback spends the allowance of the round that just ended.
             if (AlneNorAdManager.Instance.HaveVideo(AlneNorSdk.PAGE_MAIN))
             {
                 _watchingVideo = true;
@@ -215,11 +213,10 @@ public class ResurgenceForMoneyDialog : BaseDialog<ResurgenceForMoneyDialog>
         }
         else if (btn == _btnMoney)
         {
-            PlayerPrefsTools.SetOneFullBlood(PlayerPrefsTools.OneFullBlood - 1);
-            // The OneFullBlood decrement above happens even when coins are insufficient and the
-            // recharge dialog opens instead.
+            // Short of coins, the recharge dialog opens and nothing is spent.
             if (SaveDataManager.Instance.Money >= PlayerDataManager.Instance.ResurgenceForMoney)
             {
+                PlayerPrefsTools.SetOneFullBlood(PlayerPrefsTools.OneFullBlood - 1);
                 Time.timeScale = 1;
                 PlayerPrefs.SetInt("One", 1);
                 PlayerPrefs.Save();

@@ -1269,9 +1269,11 @@ public class SaveDataManager : MonoBehaviour {
     {
         //扣钱
         if(Money>=costMoney)
+        {
             CutMoney(costMoney);
-        //获得拳手
-        OwnBoxer(boxerId);       
+            //获得拳手
+            OwnBoxer(boxerId);
+        }
     }
 
     /// <summary>
@@ -1281,10 +1283,12 @@ public class SaveDataManager : MonoBehaviour {
     public void BuyShort(int shortId, int costMoney)
     {
         if (Money >= costMoney)
+        {
             //扣钱
             CutMoney(costMoney);
-        //获得短裤
-        OwnShort(shortId);
+            //获得短裤
+            OwnShort(shortId);
+        }
     }
 
     /// <summary>
@@ -1295,9 +1299,11 @@ public class SaveDataManager : MonoBehaviour {
     {
         //扣钱
         if(Money>=costMoney)
+        {
             CutMoney(costMoney);
-        //获得拳套
-        OwnGlove(gloveId);
+            //获得拳套
+            OwnGlove(gloveId);
+        }
     }
 
     /// <summary>

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -147,10 +148,11 @@ public class FightTests
         FightPlay.StartMatch(0);
         CompetitionManager match = CompetitionManager.Instance;
         Play.Key(KeyCode.W, 1);
+        PlayerPrefsTools.SetAddTimeNum(0);
         Play.Run(CompetitionManager.ROUND_TIME);
         Assert.Contains("UIRoot/AddTimeDialog", Play.Screen);
         Assert.Equal(0, Time.timeScale);
-        // Before two menu visits the extra time is free.
+        // Before two menu visits the extra time is free, used up or not.
         AssertShown("UIRoot/AddTimeDialog/Window/Content/BthList/BtnVideo/TxtBtn", Text(1014006));
         Play.Click("UIRoot/AddTimeDialog/Window/Content/BthList/BtnVideo");
         Assert.Equal(1, Time.timeScale);
@@ -177,6 +179,31 @@ public class FightTests
         Assert.True(match.IsBattle);
         AssertShown("UIRoot/BattleDialog/Txt_Round", "ROUND 2");
         Assert.InRange(match.CurTime, CompetitionManager.ROUND_TIME - 2, CompetitionManager.ROUND_TIME);
+    }
+
+    [Fact]
+    public void RefillByVideoSpendsOneAllowanceAndShortCoinsSpendNone()
+    {
+        FightPlay.MakeClub();
+        PlayerPrefsTools.SetMainNum(2);
+        FightPlay.StartMatch(0);
+        const string refill = "UIRoot/ResurgenceForMoneyDialog/Window/Content/BthList/";
+        int allowance = PlayerPrefsTools.OneFullBlood;
+        Play.Run(CompetitionManager.ROUND_TIME + 1);
+        Play.Click("UIRoot/AddTimeDialog/Window/BtnClose");
+        Play.Click("UIRoot/ScoreBoardDialog/Btn_ClickIn");
+        Play.Click(refill + "BtnVideo");
+        Assert.Equal(allowance - 1, PlayerPrefsTools.OneFullBlood);
+        Assert.Equal(FightPlay.Blue.MaxHp, FightPlay.Blue.CurHp);
+
+        // With the second allowance gone, coins are asked; too few open the recharge.
+        PlayerPrefsTools.SetTwoFullBlood(0);
+        SaveDataManager.Instance.CutMoney(SaveDataManager.Instance.Money);
+        Play.Run(CompetitionManager.ROUND_TIME + 3);
+        Play.Click("UIRoot/ScoreBoardDialog/Btn_ClickIn");
+        Play.Click(refill + "BtnMoney");
+        Assert.Contains("UIRoot/RechargeDialog", Play.Screen);
+        Assert.Equal(allowance - 1, PlayerPrefsTools.OneFullBlood);
     }
 
     [Fact]
@@ -296,8 +323,16 @@ public class FightTests
         FightPlay.KnockDown(FightPlay.Blue, KeyCode.U);
         Play.Click("UIRoot/ResurgenceDialog/Window/BtnClose", 8);
         AssertShown("UIRoot/LeaseItemDialog/Window/Content/TxtTitle", Text(1028003));
+        JsonEnemyClubInfo[] clubs = SaveDataManager.Instance.EnemyClubInfos;
+        foreach (JsonEnemyClubInfo club in clubs)
+        {
+            club.Score = 0;
+        }
         Play.Click("UIRoot/LeaseItemDialog/Window/Content/BtnWatchVideos");
         Assert.True(PlayerDataManager.Instance.EquipLeaseGlove);
+        // The other clubs play one round on the way back: each winner gains the win score and,
+        // below the first dan, no loser loses any.
+        Assert.Equal(clubs.Length / 2 * ClubConfig.BASE_WIN_SCORE, clubs.Sum(club => club.Score));
         // Back in the menu the next tournament entry opens at once.
         Assert.Contains("UIRoot/FreeRegDialog/Window/Content/Btn/BtnMoney", Play.Screen);
 

@@ -75,6 +75,9 @@ public class TournamentTests
         bracket = JsonManager.ReadFromJosn<JsonTournamentClubinfosData>(MatchInfoDialog.PATH_SAVE);
         Assert.Equal(3, bracket.InfosData.Length);
         Assert.Equal(rival.ClubId, bracket.InfosData[0].ClubId);
+        // The search may be left again.
+        Play.Run(1);
+        Assert.Contains("UIRoot/MatchDialog/Window/BtnExit", Play.Screen);
     }
 
     [Fact]

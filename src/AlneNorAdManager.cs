@@ -23,6 +23,14 @@ public class AlneNorAdManager
     }
 
     /// <summary>
+    /// VIP includes no ads, as does the no-ads pack and the super package.
+    /// </summary>
+    private bool IsAdFree
+    {
+        get { return SaveDataManager.Instance.IsVip || SaveDataManager.Instance.HasNoadv; }
+    }
+
+    /// <summary>
     /// Sends an analytics event token; flag goes to the SDK with it.
     /// </summary>
     public void TrackEvent(string token, bool flag = false)
@@ -52,19 +60,11 @@ public class AlneNorAdManager
     }
 
     /// <summary>
-    /// Whether the save has ads removed: VIP, or no-ads bought alone or with the super package.
-    /// </summary>
-    private static bool AdsRemoved
-    {
-        get { return SaveDataManager.Instance.IsVip || SaveDataManager.Instance.HasNoadv; }
-    }
-
-    /// <summary>
     /// Shows an interstitial, unless ads are removed.
     /// </summary>
     public void ShowInterstitial(string page)
     {
-        if (AdsRemoved)
+        if (IsAdFree)
             return;
         AlneNorSdk.ShowInterstitial(page);
         PlayerPrefsTools.SetInsShowNum(PlayerPrefsTools.InsShowNum + 1);
@@ -75,9 +75,8 @@ public class AlneNorAdManager
     /// </summary>
     public void ShowNative(float width, float height, float x, float y, string page)
     {
-        if (AdsRemoved)
-            return;
-        AlneNorSdk.ShowNative(width, height, x, y, page);
+        if (!IsAdFree)
+            AlneNorSdk.ShowNative(width, height, x, y, page);
     }
 
     /// <summary>

@@ -2,17 +2,17 @@ using System;
 
 namespace Loxodon.Framework.Asynchronous
 {
-    public interface IAsyncTask<TResult> : IAsyncResult<TResult>
+    /// <summary>
+    /// Untyped twin of IAsyncTask&lt;TResult&gt;. OnPostExecute takes a plain Action because there
+    /// is no result.
+    /// </summary>
+    public interface IAsyncTask : IAsyncResult
     {
-        /// <summary>
-        /// Each On method returns IAsyncTask&lt;TResult&gt;, so registrations chain ahead of Start.
-        /// runOnMainThread defaults to true for every callback.
-        /// </summary>
-        IAsyncTask<TResult> OnPreExecute(Action callback, bool runOnMainThread = true);
-        IAsyncTask<TResult> OnPostExecute(Action<TResult> callback, bool runOnMainThread = true);
-        IAsyncTask<TResult> OnError(Action<Exception> callback, bool runOnMainThread = true);
-        IAsyncTask<TResult> OnFinish(Action callback, bool runOnMainThread = true);
-        IAsyncTask<TResult> Start(int delay);
-        IAsyncTask<TResult> Start();
+        IAsyncTask OnPreExecute(Action callback, bool runOnMainThread = true);
+        IAsyncTask OnPostExecute(Action callback, bool runOnMainThread = true);
+        IAsyncTask OnError(Action<Exception> callback, bool runOnMainThread = true);
+        IAsyncTask OnFinish(Action callback, bool runOnMainThread = true);
+        IAsyncTask Start(int delay);
+        IAsyncTask Start();
     }
 }

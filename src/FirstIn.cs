@@ -51,7 +51,7 @@ public class FirstIn : MonoBehaviour
             PlayerDataManager.Instance.SetGuideCompetition(true);//引导召唤
             // Pays GameConfig.GUIDE_COMPETITION_COST_MONEY, which is 80, for the guided match.
             PlayerDataManager.Instance.CalculWinMoney(GameConfig.GUIDE_COMPETITION_COST_MONEY);//赢得比赛
-            SceneManager.Instance.LoadSceneByIndex(3);//加载场景
+            SceneManager.Instance.LoadSceneByIndex(SceneType.Competition);//加载场景
 
             AlneNorAdManager.Instance.TrackEvent("cldii6", true);
         }
@@ -70,7 +70,7 @@ public class FirstIn : MonoBehaviour
         //延迟几秒后进入主页，加载主页，分离那边
         UITimerManager.Instance.AddDelayInvoke(SPLASH_TIME, () =>
         {
-            SceneManager.Instance.LoadSceneByIndex(2);
+            SceneManager.Instance.LoadSceneByIndex(SceneType.MainMenu);
         });
     }
 
@@ -80,7 +80,7 @@ public class FirstIn : MonoBehaviour
     private void OverseasSplash()
     {
         LorroFenSpashImg.gameObject.SetActive(false);
-        SceneManager.Instance.LoadSceneByIndex(2);
+        SceneManager.Instance.LoadSceneByIndex(SceneType.MainMenu);
 
         // No interstitial is shown until the guide is complete.
         if (PlayerPrefsTools.IsCompleteGuide)//首次不在这里调取插屏

@@ -153,7 +153,7 @@ public class MatchDialog : BaseDialog<MatchDialog>
                     _filledHorizontalImg.SetFillAmount(0);
                     // The load starts once and the loader is kept, because stage Two polls its
                     // progress every frame.
-                    _loaderGmeplay = SceneManager.Instance.LoadSceneWithOutLoadingScene(3);
+                    _loaderGmeplay = SceneManager.Instance.LoadSceneWithOutLoadingScene((int)SceneType.Competition);
                     _stage = Stage.Two;
                 }
                 break;

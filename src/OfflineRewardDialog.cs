@@ -78,11 +78,11 @@ public class OfflineRewardDialog : BaseDialog<OfflineRewardDialog>
         _txtBtnVideo.text = LanguageManager.Instance.GetValue(4002004);
         _txtDes.text = LanguageManager.Instance.GetValue(4002003);
         // 300 is the cap shown on the bar. The same value is the divisor of the fill below.
-        _txtRewardCeiling.text = 300.ToString();
+        _txtRewardCeiling.text = GameConfig.OFFLINE_MONEY_COUNT_MAX.ToString();
         _txtMoney.text = PlayerDataManager.Instance.OfflineRewardMoney.ToString();
         // Fill is the share of the 300 cap. For example, 150 money gives 0.5. Image.fillAmount is
         // clamped to the range 0–1, so values above 300 show a full bar.
-        _imgPrecess.fillAmount = PlayerDataManager.Instance.OfflineRewardMoney / 300f;
+        _imgPrecess.fillAmount = PlayerDataManager.Instance.OfflineRewardMoney / (float)GameConfig.OFFLINE_MONEY_COUNT_MAX;
         // Only one payout button is visible: the video button when an ad is ready, otherwise the
         // plain get button.
         IsActive();

@@ -268,14 +268,14 @@ public class PauseDialog : BaseDialog<PauseDialog>
         // requested. Time is resumed afterwards so the new scene does not start paused.
         CompetitionManager.Instance.Surrender();
         SaveDataManager.Instance.SimulateClubBattle();
-        SceneMoudle.SceneManager.Instance.LoadSceneByIndex(2);
+        SceneMoudle.SceneManager.Instance.LoadSceneByIndex(SceneMoudle.SceneType.MainMenu);
 
         UtilsTools.ResumeGame();
     }
 
     private void BackMainMenu()
     {
-        SceneMoudle.SceneManager.Instance.LoadSceneByIndex(2);
+        SceneMoudle.SceneManager.Instance.LoadSceneByIndex(SceneMoudle.SceneType.MainMenu);
         UtilsTools.ResumeGame();
     }
 

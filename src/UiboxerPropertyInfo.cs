@@ -65,10 +65,10 @@ public class UiboxerPropertyInfo {
     {
         // The bar is scaled against a maximum of 500: a value of 250 fills half the bar (0.5).
         // Unity clamps fillAmount to 0..1, so values over 500 show a full bar.
-        _imgValueBar.fillAmount = propertyValue / 500;
+        _imgValueBar.fillAmount = propertyValue / GameConfig.MAX_PROPERTY_VALUE;
         string valueStr = UITools.SetTxtContentColor(COLOR_PROPERTY, propertyValue.ToString());
         // The same 500 appears as the denominator of the text, e.g. "250/500", so keep it in step
         // with the divisor above.
-        txtPropertyValue.text = LanguageManager.Instance.GetValueToFormat(3001005, valueStr, (500).ToString());
+        txtPropertyValue.text = LanguageManager.Instance.GetValueToFormat(3001005, valueStr, GameConfig.MAX_PROPERTY_VALUE.ToString());
     }
 }

@@ -42,10 +42,10 @@ public class FirstIn : MonoBehaviour
             SaveDataManager.Instance.Build();
             // Save data is built just above, so the club, boxer and enemy below have somewhere to
             // be written.
-            string colorPath = UtilsTools.FindClubCreateConfigContent(1001).FlagPath;
-            string flagPath = UtilsTools.FindClubCreateConfigContent(2001).ColorPath;
+            string flagPath = UtilsTools.FindClubCreateConfigContent(1001).FlagPath;
+            string colorPath = UtilsTools.FindClubCreateConfigContent(2001).ColorPath;
             int boxerId = UtilsTools.FindClubCreateConfigContent(3001).BoxerId;
-            SaveDataManager.Instance.CreateClub("LALLA", colorPath, flagPath, boxerId);
+            SaveDataManager.Instance.CreateClub("LALLA", flagPath, colorPath, boxerId);
             SaveDataManager.Instance.SetCurBoxer(boxerId);//目前用户拳手
             SaveDataManager.Instance.RandomNewEnemy(true);//生成对手，一定赢
             PlayerDataManager.Instance.SetGuideCompetition(true);//引导召唤

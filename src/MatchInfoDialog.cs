@@ -304,7 +304,7 @@ public class MatchInfoDialog : BaseDialog<MatchInfoDialog>
 public class TournamentPlayerInfo
 {
     private const string ICON_DEFAULT_CLUB = "UISprites/Icon_Club_Flag_Logo";
-    private const string ICON_DEFAULT_ClUBDI = "UISprites/Icon_Club_Flag_Bottom_8";
+    private const string ICON_DEFAULT_CLUB_BOTTOM = "UISprites/Icon_Club_Flag_Bottom_8";
 
     public GameObject Obj;
     public Image IconClubColor;
@@ -357,7 +357,7 @@ public class TournamentPlayerInfo
     /// </summary>
     public void ResetShow()
     {
-        IconClubColor.sprite = UITools.LoadSprite(ICON_DEFAULT_ClUBDI);
+        IconClubColor.sprite = UITools.LoadSprite(ICON_DEFAULT_CLUB_BOTTOM);
         IconClubLogo.sprite = UITools.LoadSprite(ICON_DEFAULT_CLUB);
         ClubName.text = LanguageManager.Instance.GetValue(1027001);
     }

@@ -85,7 +85,7 @@ public class OfflineRewardDialog : BaseDialog<OfflineRewardDialog>
         _imgPrecess.fillAmount = PlayerDataManager.Instance.OfflineRewardMoney / (float)GameConfig.OFFLINE_MONEY_COUNT_MAX;
         // Only one payout button is visible: the video button when an ad is ready, otherwise the
         // plain get button.
-        IsActive();
+        ShowPayoutButton();
         AlneNorAdManager.Instance.TrackEvent("8tqlrh");
         // Decrements the stored offline reward count every time the dialog is shown, whichever
         // button is then used.
@@ -144,7 +144,7 @@ public class OfflineRewardDialog : BaseDialog<OfflineRewardDialog>
         _anim.Play(ANIM_NAME_OUT);
     }
 
-    private void IsActive()
+    private void ShowPayoutButton()
     {
         if (AlneNorAdManager.Instance.HaveVideo(AlneNorSdk.PAGE_MAIN))
         {

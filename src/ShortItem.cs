@@ -70,15 +70,15 @@ public class ShortItem : BaseComponet
         // Exactly three stat slots exist in the prefab, so at most three of the four stats can
         // ever be shown.
         _itemPropertyInfoArray = new ItemPropertyInfo[3];
-        Text txtNameXT0 = ComTran.Find("TxtPropertyName_0").GetComponent<Text>();
-        Text txtNameXT1 = ComTran.Find("TxtPropertyName_1").GetComponent<Text>();
-        Text txtNameXT2 = ComTran.Find("TxtPropertyName_2").GetComponent<Text>();
-        Text txtValueXT0 = ComTran.Find("TxtPropertyValue_0").GetComponent<Text>();
-        Text txtValueXT1 = ComTran.Find("TxtPropertyValue_1").GetComponent<Text>();
-        Text txtValueXT2 = ComTran.Find("TxtPropertyValue_2").GetComponent<Text>();
-        _itemPropertyInfoArray[0] = new ItemPropertyInfo(txtNameXT0, txtValueXT0);
-        _itemPropertyInfoArray[1] = new ItemPropertyInfo(txtNameXT1, txtValueXT1);
-        _itemPropertyInfoArray[2] = new ItemPropertyInfo(txtNameXT2, txtValueXT2);
+        Text txtName0 = ComTran.Find("TxtPropertyName_0").GetComponent<Text>();
+        Text txtName1 = ComTran.Find("TxtPropertyName_1").GetComponent<Text>();
+        Text txtName2 = ComTran.Find("TxtPropertyName_2").GetComponent<Text>();
+        Text txtValue0 = ComTran.Find("TxtPropertyValue_0").GetComponent<Text>();
+        Text txtValue1 = ComTran.Find("TxtPropertyValue_1").GetComponent<Text>();
+        Text txtValue2 = ComTran.Find("TxtPropertyValue_2").GetComponent<Text>();
+        _itemPropertyInfoArray[0] = new ItemPropertyInfo(txtName0, txtValue0);
+        _itemPropertyInfoArray[1] = new ItemPropertyInfo(txtName1, txtValue1);
+        _itemPropertyInfoArray[2] = new ItemPropertyInfo(txtName2, txtValue2);
 
 
         // Clearing listeners first keeps a reused row from firing the same handler more than once

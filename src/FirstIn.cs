@@ -66,7 +66,7 @@ public class FirstIn : MonoBehaviour
     /// </summary>
     private void InLandSplash()
     {
-        LorroFenSpashImg.gameObject.SetActive(true);
+        LorroFenSpashImg.SetActive(true);
         //延迟几秒后进入主页，加载主页，分离那边
         UITimerManager.Instance.AddDelayInvoke(SPLASH_TIME, () =>
         {
@@ -79,7 +79,7 @@ public class FirstIn : MonoBehaviour
     /// </summary>
     private void OverseasSplash()
     {
-        LorroFenSpashImg.gameObject.SetActive(false);
+        LorroFenSpashImg.SetActive(false);
         SceneManager.Instance.LoadSceneByIndex(SceneType.MainMenu);
 
         // No interstitial is shown until the guide is complete.

@@ -19,7 +19,7 @@ public class FxConfigContent : BaseContent
         Id = int.Parse(rowData[0]);
         Path = rowData[2];
         // Any value other than "0", including an empty cell, counts as looping.
-        IsLoop = rowData[3] == "0" ? false : true;
+        IsLoop = rowData[3] != "0";
         MaxCount = int.Parse(rowData[4]);
     }
     #endregion

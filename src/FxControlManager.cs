@@ -78,13 +78,11 @@ public class FxControlManager : MonoBehaviour
         {
             if (!_dicFxObjects.ContainsKey(id))
             {
-                List<FxObject> newFxObjectList = new List<FxObject>();
-                _dicFxObjects.Add(id, newFxObjectList);
+                _dicFxObjects.Add(id, new List<FxObject>());
             }
             if (_dicFxObjects[id].Count < FindContent(id).MaxCount)//粒子数量在我允许范围内
             {
-                FxObject newFx = CreateFxObject(id);
-                _dicFxObjects[id].Add(newFx);
+                _dicFxObjects[id].Add(CreateFxObject(id));
             }
             else
             {
@@ -131,8 +129,7 @@ public class FxControlManager : MonoBehaviour
         // over the one that has played longest.
         if (!_dicFxObjects.ContainsKey(id))
         {
-            List<FxObject> newFxObjectList = new List<FxObject>();
-            _dicFxObjects.Add(id, newFxObjectList);
+            _dicFxObjects.Add(id, new List<FxObject>());
         }
         //需要找一个没用过的
         for (int i = 0; i < _dicFxObjects[id].Count; i++)

@@ -16,7 +16,7 @@ public class GetItemSuccessTips
 
         public GetItemTipsData(string iconPath, string des, ClickCallBackHandle clickHandle = null)
         {
-            IconPath = iconPath;;
+            IconPath = iconPath;
             Des = des;
             ClickHandle = clickHandle;
 

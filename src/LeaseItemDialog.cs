@@ -47,8 +47,8 @@ public class LeaseItemDialog : BaseDialog<LeaseItemDialog>
         UtilsTools.RebuildInstantiateAnimationClips(_anim);
         AnimationEventLoader animationEventLoader = AnimationEventLoader.BuildBind(_anim, true);
         // The twinkle loop starts when the in clip ends, and Hide runs when the out clip ends.
-        animationEventLoader.AddEvent(_anim.GetClip(ANIM_NAME_IN), 1.0f, new AnimationEventLoader.EventHandle(PlayTwinkle));
-        animationEventLoader.AddEvent(_anim.GetClip(ANIM_NAME_OUT), 1.0f, new AnimationEventLoader.EventHandle(Hide));
+        animationEventLoader.AddEvent(_anim.GetClip(ANIM_NAME_IN), 1.0f, PlayTwinkle);
+        animationEventLoader.AddEvent(_anim.GetClip(ANIM_NAME_OUT), 1.0f, Hide);
     }
 
     public override void CanvasShowLogic() {

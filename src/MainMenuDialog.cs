@@ -453,7 +453,7 @@ public class MainMenuDialog : BaseDialog<MainMenuDialog> {
         ShowRecoveryEnergyTime();
         if (PlayerPrefs.GetInt("SupPackeBuy") == 1)
         {
-            _supPakage.gameObject.SetActive(false);
+            _supPakage.SetActive(false);
         }
 
         if (Input.GetKeyDown(KeyCode.Escape))
@@ -500,12 +500,12 @@ public class MainMenuDialog : BaseDialog<MainMenuDialog> {
         // and the 120 s cooldown has run out.
         if (PlayerDataManager.Instance.CheckhaveFreeGold() && AlneNorAdManager.Instance.HaveVideo(AlneNorSdk.PAGE_DOUBLE) == true && CurCoolSecond <= 0)
         {
-            _btnVideo.GetComponent<Button>().interactable = true;
+            _btnVideo.interactable = true;
 
         }
         else
         {
-            _btnVideo.GetComponent<Button>().interactable = false;
+            _btnVideo.interactable = false;
         }
     }
 
@@ -514,8 +514,7 @@ public class MainMenuDialog : BaseDialog<MainMenuDialog> {
         // Seconds since the last rewarded-video grant. "LastFreeGoldDay" holds a timestamp from
         // GetTimeNowTimeStamp, not a day number. If the key is absent, GetInt returns 0, so the
         // difference is huge and the cooldown counts as over.
-        int totalSecond = GetTimeNowTimeStamp() - PlayerPrefs.GetInt("LastFreeGoldDay");
-        return totalSecond;
+        return GetTimeNowTimeStamp() - PlayerPrefs.GetInt("LastFreeGoldDay");
     }
 
     public int CurCoolSecond
@@ -535,7 +534,7 @@ public class MainMenuDialog : BaseDialog<MainMenuDialog> {
         // Seconds from a local-time epoch to a local DateTime. Writing and reading both go through
         // this method, so the difference in CoolTime stays consistent.
         System.DateTime dtStart = System.TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
-        return (int)((TimeSpan)(time - dtStart)).TotalSeconds;
+        return (int)(time - dtStart).TotalSeconds;
     }
     public static int GetTimeNowTimeStamp()
     {
@@ -565,7 +564,7 @@ public class MainMenuDialog : BaseDialog<MainMenuDialog> {
         }
         else
         {
-            _imgClubExpBar.color = _colorClubExpBar; ;
+            _imgClubExpBar.color = _colorClubExpBar;
             int maxExp = SaveDataManager.Instance.CurUpClubExp;
             // Multiplying by 1.0f forces float division; integer division would show 0 until the
             // bar is full. For example, 30 / 120 gives 0.25.
@@ -856,7 +855,7 @@ public class MainMenuDialog : BaseDialog<MainMenuDialog> {
                     SaveDataManager.Instance.AddFreeGoldTime();
                     SaveDataManager.Instance.RefreshVideoAdAwardMoneyRecordTime();
                     PlayerPrefs.SetInt("LastFreeGoldDay", GetTimeNowTimeStamp());
-                    _btnVideo.GetComponent<Button>().interactable = false;
+                    _btnVideo.interactable = false;
                 });
             }
 
@@ -1116,7 +1115,7 @@ public class MainMenuDialog : BaseDialog<MainMenuDialog> {
     public void ShowVip()
     {
         _VipShow.SetActive(false);
-        _VIPIcon.gameObject.SetActive(false);
+        _VIPIcon.SetActive(false);
     }
 
     Button ZombieShow;

@@ -159,7 +159,7 @@ public class GloveItem : BaseComponet
     /// </summary>
     public void RefreshInfo()
     {
-        if (_gloveInfo.IsOwn == false)
+        if (!_gloveInfo.IsOwn)
         {
             _goImgLock.SetActive(true);
             _imgIcon.color = _colorIconLock;

@@ -460,7 +460,7 @@ public class MainMenuDialog : BaseDialog<MainMenuDialog> {
         {
             AlneNorAdManager.Instance.ShowExit();
         }
-        if (_isFirstExit == false)
+        if (!_isFirstExit)
         {
             // When _isFirstExit is false, this counts seconds and resets it to true after more
             // than 5.
@@ -498,7 +498,7 @@ public class MainMenuDialog : BaseDialog<MainMenuDialog> {
     {
         // All three conditions must hold: a free-gold grant remains, a rewarded video is loaded,
         // and the 120 s cooldown has run out.
-        if (PlayerDataManager.Instance.CheckhaveFreeGold() && AlneNorAdManager.Instance.HaveVideo(AlneNorSdk.PAGE_DOUBLE) == true && CurCoolSecond <= 0)
+        if (PlayerDataManager.Instance.CheckhaveFreeGold() && AlneNorAdManager.Instance.HaveVideo(AlneNorSdk.PAGE_DOUBLE) && CurCoolSecond <= 0)
         {
             _btnVideo.interactable = true;
 
@@ -845,7 +845,7 @@ public class MainMenuDialog : BaseDialog<MainMenuDialog> {
         //免费金币
         else if (btn == _btnVideo) {
             UISounds.Instance.PlaySound(UISounds.UISoundType.BtnClick);
-            if (AlneNorAdManager.Instance.HaveVideo(AlneNorSdk.PAGE_DOUBLE) == true) {
+            if (AlneNorAdManager.Instance.HaveVideo(AlneNorSdk.PAGE_DOUBLE)) {
                 // Everything in the callback runs once the video reports completion. Writing the
                 // timestamp starts a new 120 s cooldown. Update recomputes interactable every
                 // frame, so disabling the button here only covers the gap until the next frame.
@@ -1063,7 +1063,7 @@ public class MainMenuDialog : BaseDialog<MainMenuDialog> {
             BaseDialog<EvaluationDialog>.Instance.Hide();
             return;
         }
-        if (PlayerDataManager.Instance.ClosedFiveStarWind == false)
+        if (!PlayerDataManager.Instance.ClosedFiveStarWind)
         {
             // The award label is the fixed amount 1000.
             _txtFiveStarAward.text = 1000.ToString();
@@ -1092,7 +1092,7 @@ public class MainMenuDialog : BaseDialog<MainMenuDialog> {
         // Also returns true when no dialog is visible at all.
         foreach(var dialog in UIManager.Instance.DicDialogs.Values)
         {
-            if(dialog.IsVisble == true && dialog.DialogType != UIDialogType.MainMenu)
+            if(dialog.IsVisble && dialog.DialogType != UIDialogType.MainMenu)
             {
                 return false;
             }

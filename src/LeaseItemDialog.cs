@@ -82,7 +82,7 @@ public class LeaseItemDialog : BaseDialog<LeaseItemDialog>
         //角标---剩余次数
         int countRemaining = PlayerPrefsTools.LeaseResidueNum;
         _txtResidueNum.text = countRemaining.ToString();
-        GloveContent content = UtilsTools.FindGloveContent(1005);
+        GloveContent content = UtilsTools.FindGloveContent(GameConfig.LEASE_GLOVE_ID);
         _imgIcon.sprite = UITools.LoadSprite(content.IconPath);
         // At zero or fewer leases left the try button is disabled; nothing here turns it back on.
         if (countRemaining <= 0) {

@@ -465,7 +465,7 @@ public class MainMenuDialog : BaseDialog<MainMenuDialog> {
             // When _isFirstExit is false, this counts seconds and resets it to true after more
             // than 5.
             _intervalExitTime += Time.deltaTime;
-            if (_intervalExitTime > 5)
+            if (_intervalExitTime > GameConfig.EscapeInterval)
             {
                 _isFirstExit = true;
                 _intervalExitTime = 0;
@@ -524,7 +524,7 @@ public class MainMenuDialog : BaseDialog<MainMenuDialog> {
             // Remaining cooldown out of 120 s. For example, 30 s elapsed gives 90, and 200 s
             // elapsed gives 0. A clock moved backwards gives a negative elapsed time, which clamps
             // to 120.
-            return Mathf.Clamp(120 - CoolTime(), 0, 120);
+            return Mathf.Clamp(PlayerDataManager.FreeGoldTimeInterval - CoolTime(), 0, PlayerDataManager.FreeGoldTimeInterval);
         }
     }
 
@@ -1066,7 +1066,7 @@ public class MainMenuDialog : BaseDialog<MainMenuDialog> {
         if (!PlayerDataManager.Instance.ClosedFiveStarWind)
         {
             // The award label is the fixed amount 1000.
-            _txtFiveStarAward.text = 1000.ToString();
+            _txtFiveStarAward.text = GameConfig.EVALUTION_AWARD_MONEY.ToString();
             _fiveStarWind.SetActive(true);
         }
         else

@@ -88,7 +88,7 @@ public class MainMenuPlaySubDialog : BaseSubDialog
 
         // The lease preview always uses glove 1005. Its visibility depends only on
         // EquipLeaseGlove.
-        GloveContent gloveContent = UtilsTools.FindGloveContent(1005);
+        GloveContent gloveContent = UtilsTools.FindGloveContent(GameConfig.LEASE_GLOVE_ID);
 
         _imgLeaseIcon.sprite = UITools.LoadSprite(gloveContent.IconPath);
         _txtLeaseItemTry.text = LanguageManager.Instance.GetValue(1028004);

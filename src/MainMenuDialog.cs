@@ -795,12 +795,12 @@ public class MainMenuDialog : BaseDialog<MainMenuDialog> {
     public void OpenShop() {
         // Play visibility is read before the tabs change. The shop-in transition plays only when
         // coming from the play view. Switching from one tab to another just swaps sub-dialogs.
-        bool _isVisbleBeforeChange = _playSubDialog.IsVisble;
+        bool isVisbleBeforeChange = _playSubDialog.IsVisble;
         _boxerSubDialog.Hide();
         _shortSubDialog.Hide();
         _gloveSubDialog.Show();
 
-        if (_isVisbleBeforeChange) {
+        if (isVisbleBeforeChange) {
             PlayShopIn();
         }
         Debug.Log("拳套");
@@ -834,11 +834,11 @@ public class MainMenuDialog : BaseDialog<MainMenuDialog> {
             // Same pattern as the tab buttons: the other tabs are hidden first, the chosen one is
             // shown last, and the transition plays only when leaving the play view.
             UISounds.Instance.PlaySound(UISounds.UISoundType.BtnClick);
-            bool _isVisbleBeforeChange = _playSubDialog.IsVisble;
+            bool isVisbleBeforeChange = _playSubDialog.IsVisble;
             _shortSubDialog.Hide();
             _gloveSubDialog.Hide();
             _boxerSubDialog.Show();
-            if (_isVisbleBeforeChange) {
+            if (isVisbleBeforeChange) {
                 PlayShopIn();
             }
         }
@@ -867,33 +867,33 @@ public class MainMenuDialog : BaseDialog<MainMenuDialog> {
         //开拳手信息子菜单按钮
         else if (btn == _btnBoxerMenu) {
             UISounds.Instance.PlaySound(UISounds.UISoundType.BtnClick);
-            bool _isVisbleBeforeChange = _playSubDialog.IsVisble;
+            bool isVisbleBeforeChange = _playSubDialog.IsVisble;
             _shortSubDialog.Hide();
             _gloveSubDialog.Hide();
             _boxerSubDialog.Show();
-            if (_isVisbleBeforeChange) {
+            if (isVisbleBeforeChange) {
                 PlayShopIn();
             }
         }
         //开拳套信息子菜单按钮
         else if (btn == _btnGloveMenu) {
             UISounds.Instance.PlaySound(UISounds.UISoundType.BtnClick);
-            bool _isVisbleBeforeChange = _playSubDialog.IsVisble;
+            bool isVisbleBeforeChange = _playSubDialog.IsVisble;
             _boxerSubDialog.Hide();
             _shortSubDialog.Hide();
             _gloveSubDialog.Show();
-            if (_isVisbleBeforeChange) {
+            if (isVisbleBeforeChange) {
                 PlayShopIn();
             }
         }
         //开打短裤信息子菜单按钮
         else if (btn == _btnShortMenu) {
             UISounds.Instance.PlaySound(UISounds.UISoundType.BtnClick);
-            bool _isVisbleBeforeChange = _playSubDialog.IsVisble;
+            bool isVisbleBeforeChange = _playSubDialog.IsVisble;
             _boxerSubDialog.Hide();
             _gloveSubDialog.Hide();
             _shortSubDialog.Show();
-            if (_isVisbleBeforeChange) {
+            if (isVisbleBeforeChange) {
                 PlayShopIn();
             }
         }

@@ -113,7 +113,7 @@ public class GetItemDefeatTips
             // the click.
             if (AlneNorAdManager.Instance.HaveVideo(AlneNorSdk.PAGE_MAIN))
             {
-                AlneNorAdManager.Instance.PlayVideo(1, AlneNorSdk.PAGE_MAIN, _ =>onFinish(_));
+                AlneNorAdManager.Instance.PlayVideo(1, AlneNorSdk.PAGE_MAIN, _ =>OnVideoFinished(_));
                 
             }
             
@@ -132,8 +132,8 @@ public class GetItemDefeatTips
     /// <summary>
     /// 领取奖励
     /// </summary>
-    /// <param name="onFinish"></param>
-    private void onFinish(int onFinish){
+    /// <param name="state"></param>
+    private void OnVideoFinished(int state){
         // The reward depends on which shortage flag is set, not on the isMoney value passed to
         // Show. Energy is checked first, so if both flags are 1 only energy is paid and the coin
         // flag stays set.

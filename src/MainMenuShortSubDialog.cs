@@ -74,10 +74,10 @@ public class MainMenuShortSubDialog : BaseSubDialog {
         for (int i = 0; i < sortList.Count; i++)
         {
 
-            ShortItem topItem = new ShortItem(UIComType.ShortItem, _shortItemRoot);
-            _listShortItems.Add(topItem);
-            topItem.SetCom(sortList[i], this);
-            topItem.SetVisble(true);
+            ShortItem shortItem = new ShortItem(UIComType.ShortItem, _shortItemRoot);
+            _listShortItems.Add(shortItem);
+            shortItem.SetCom(sortList[i], this);
+            shortItem.SetVisble(true);
         }
         // Starts by previewing the current boxer's equipped short, not the first item in the list.
         PreviewShort(SaveDataManager.Instance.CurBoxerInfo.ShortId);
@@ -116,13 +116,13 @@ public class MainMenuShortSubDialog : BaseSubDialog {
     public void BuyShort(int shortId)
     {
         // The lookup result is used without a null check, so an unknown id throws.
-        ShortContent buyHeadContent = ContentManager.Instance.FindContent<ShortContent>(shortId, ContentManager.Instance.DicShortsContents);
+        ShortContent shortContent = ContentManager.Instance.FindContent<ShortContent>(shortId, ContentManager.Instance.DicShortsContents);
         // The price is equal-or-more. Deduction and ownership are both handled inside
         // SaveDataManager.BuyShort.
-        if (SaveDataManager.Instance.Money >= buyHeadContent.Cost)
+        if (SaveDataManager.Instance.Money >= shortContent.Cost)
         {
-            SaveDataManager.Instance.BuyShort(shortId, buyHeadContent.Cost);
-            BaseDialog<TipsDialog>.Instance.ShowBuySuccessTips(buyHeadContent.IconPath);
+            SaveDataManager.Instance.BuyShort(shortId, shortContent.Cost);
+            BaseDialog<TipsDialog>.Instance.ShowBuySuccessTips(shortContent.IconPath);
             RefreshItemInfo();
             // Only ids 1002 to 1006 send a purchase tracking event. Other ids send none.
             if (shortId == 1002)

@@ -430,9 +430,9 @@ public class SaveDataManager : MonoBehaviour {
     public void AddAlieveTime() 
     {
         // These counters live in PlayerPrefs, so deleting the JSON save does not reset them.
-        int AlieveTime = PlayerPrefs.GetInt("AlieveTime",0);
-        AlieveTime++;
-        PlayerPrefs.SetInt("AlieveTime",AlieveTime);
+        int alieveTime = PlayerPrefs.GetInt("AlieveTime",0);
+        alieveTime++;
+        PlayerPrefs.SetInt("AlieveTime",alieveTime);
         PlayerPrefs.Save();
     }
 
@@ -454,9 +454,9 @@ public class SaveDataManager : MonoBehaviour {
     #region 免费送金币
     public void AddFreeGoldTime() 
     {
-        int AlieveTime = PlayerPrefs.GetInt("FreeGoldTime",0);
-        AlieveTime++;
-        PlayerPrefs.SetInt("FreeGoldTime",AlieveTime);
+        int freeGoldTime = PlayerPrefs.GetInt("FreeGoldTime",0);
+        freeGoldTime++;
+        PlayerPrefs.SetInt("FreeGoldTime",freeGoldTime);
         PlayerPrefs.Save();
     }
 
@@ -1345,8 +1345,8 @@ public class SaveDataManager : MonoBehaviour {
             // here.
             if (BoxersInfo[i].IsOwn == false && BoxersInfo[i].IsUnlock == false)
             {
-                BoxerContent bconte = ContentManager.Instance.FindContent<BoxerContent>(BoxersInfo[i].BoxerId, ContentManager.Instance.DicBoxerContents);
-                switch (bconte.UnlockCondition)
+                BoxerContent boxerContent = ContentManager.Instance.FindContent<BoxerContent>(BoxersInfo[i].BoxerId, ContentManager.Instance.DicBoxerContents);
+                switch (boxerContent.UnlockCondition)
                 {
                     //初始解锁
                     case UnlockCondition.UnLock:
@@ -1356,7 +1356,7 @@ public class SaveDataManager : MonoBehaviour {
                     case UnlockCondition.ClubLv:
                         // Unlocks once the club level reaches UnlockParam. With UnlockParam 3,
                         // levels 3 and up unlock.
-                        BoxersInfo[i].IsUnlock = (CurClubLv >= bconte.UnlockParam ? true : false);
+                        BoxersInfo[i].IsUnlock = (CurClubLv >= boxerContent.UnlockParam ? true : false);
                         break;
                    
                 }
@@ -1376,9 +1376,9 @@ public class SaveDataManager : MonoBehaviour {
         {
             if (GloveInfos[i].IsOwn == false && GloveInfos[i].IsUnlock == false)
             {
-                GloveContent gconte = ContentManager.Instance.FindContent<GloveContent>(GloveInfos[i].GloveId, ContentManager.Instance.DicGlovesContents);
+                GloveContent gloveContent = ContentManager.Instance.FindContent<GloveContent>(GloveInfos[i].GloveId, ContentManager.Instance.DicGlovesContents);
 
-                switch (gconte.UnlockCondition)
+                switch (gloveContent.UnlockCondition)
                 {
                     //初始解锁
                     case UnlockCondition.UnLock:
@@ -1386,7 +1386,7 @@ public class SaveDataManager : MonoBehaviour {
                         break;
                     //俱乐部等级解锁
                     case UnlockCondition.ClubLv:
-                        GloveInfos[i].IsUnlock = (CurClubLv >= gconte.UnlockParam ? true : false);
+                        GloveInfos[i].IsUnlock = (CurClubLv >= gloveContent.UnlockParam ? true : false);
                         break;
                 }
             }
@@ -1403,8 +1403,8 @@ public class SaveDataManager : MonoBehaviour {
         {
             if (ShortInfos[i].IsOwn == false && ShortInfos[i].IsUnlock == false)
             {
-                ShortContent sConten = ContentManager.Instance.FindContent<ShortContent>(ShortInfos[i].ShortId, ContentManager.Instance.DicShortsContents);
-                switch (sConten.UnlockCondition)
+                ShortContent shortContent = ContentManager.Instance.FindContent<ShortContent>(ShortInfos[i].ShortId, ContentManager.Instance.DicShortsContents);
+                switch (shortContent.UnlockCondition)
                 {
                     //初始解锁
                     case UnlockCondition.UnLock:
@@ -1412,7 +1412,7 @@ public class SaveDataManager : MonoBehaviour {
                         break;
                     //俱乐部等级解锁
                     case UnlockCondition.ClubLv:
-                        ShortInfos[i].IsUnlock = (CurClubLv >= sConten.UnlockParam ? true : false);
+                        ShortInfos[i].IsUnlock = (CurClubLv >= shortContent.UnlockParam ? true : false);
                         break;
                 }
             }
@@ -1509,8 +1509,8 @@ public class SaveDataManager : MonoBehaviour {
             // This method does not save; its callers do.
             if (_jsonSaveData.RankScoreAwardInfos[i].HaveGet == false && _jsonSaveData.RankScoreAwardInfos[i].IsCanGet == false)
             {
-                RankScoreAwardContent rconte = ContentManager.Instance.FindContent<RankScoreAwardContent>(_jsonSaveData.RankScoreAwardInfos[i].RankScoreAwardId, ContentManager.Instance.DicRankScoreAwardContents);
-                if (HighestRankScore >= rconte.RankScore) {
+                RankScoreAwardContent rankScoreAwardContent = ContentManager.Instance.FindContent<RankScoreAwardContent>(_jsonSaveData.RankScoreAwardInfos[i].RankScoreAwardId, ContentManager.Instance.DicRankScoreAwardContents);
+                if (HighestRankScore >= rankScoreAwardContent.RankScore) {
                     _jsonSaveData.RankScoreAwardInfos[i].IsCanGet = true;
                 }
             }
@@ -1523,9 +1523,9 @@ public class SaveDataManager : MonoBehaviour {
         // still claimable.
         if (rankAwardInfo.IsCanGet == true && rankAwardInfo.HaveGet == false)
         {
-            RankScoreAwardContent rConten = ContentManager.Instance.FindContent<RankScoreAwardContent>(rankAwardId,ContentManager.Instance.DicRankScoreAwardContents);
-            for (int i = 0; i < rConten.ListAwardId.Count;i++ ) {
-                UtilsTools.GetAwrad(rConten.ListAwardId[i]);
+            RankScoreAwardContent rankScoreAwardContent = ContentManager.Instance.FindContent<RankScoreAwardContent>(rankAwardId,ContentManager.Instance.DicRankScoreAwardContents);
+            for (int i = 0; i < rankScoreAwardContent.ListAwardId.Count;i++ ) {
+                UtilsTools.GetAwrad(rankScoreAwardContent.ListAwardId[i]);
             }
             rankAwardInfo.HaveGet = true;
             Save();
@@ -1917,19 +1917,19 @@ public class SaveDataManager : MonoBehaviour {
     /// </summary>
     public void CompetitionSettleClubInfo(bool isWin)
     {
-        int tempEnemyExp;
-        int tempPlayerExp;
+        int winnerExp;
+        int loserExp;
         // CalculScore takes the winner's score first and the loser's second. In this branch the
-        // player won, so the player's score goes first, and the first exp output (tempEnemyExp)
+        // player won, so the player's score goes first, and the first exp output (winnerExp)
         // goes to the player's club. The loss branch reverses both, so the first output always
         // goes to the winner and the second to the loser.
         if (isWin)//如果获胜则
         {
             //计算玩家的隐藏分
-            ClubManager.Instance.CalculScore(ref _jsonSaveData.ClubScore, ref CurEnemyClubInfo.Score, out tempEnemyExp, out tempPlayerExp);
+            ClubManager.Instance.CalculScore(ref _jsonSaveData.ClubScore, ref CurEnemyClubInfo.Score, out winnerExp, out loserExp);
             //计算俱乐部的经验值
-            ClubManager.Instance.AddClubExp(ref _jsonSaveData.ClubExp, ref _jsonSaveData.ClubLv, tempEnemyExp);
-            ClubManager.Instance.AddClubExp(ref CurEnemyClubInfo.CurExp, ref CurEnemyClubInfo.ClubLv, tempPlayerExp);
+            ClubManager.Instance.AddClubExp(ref _jsonSaveData.ClubExp, ref _jsonSaveData.ClubLv, winnerExp);
+            ClubManager.Instance.AddClubExp(ref CurEnemyClubInfo.CurExp, ref CurEnemyClubInfo.ClubLv, loserExp);
             CurBoxerInfo.TotalCount++;
             CurBoxerInfo.WinCount++;
             AlneNorAdManager.Instance.TrackEvent("EVENT_TOKEN_WIN", false);
@@ -1971,10 +1971,10 @@ public class SaveDataManager : MonoBehaviour {
         else//如果失败
         {
             //重新计算玩家的隐藏分值
-            ClubManager.Instance.CalculScore(ref CurEnemyClubInfo.Score, ref _jsonSaveData.ClubScore, out tempEnemyExp, out tempPlayerExp);
+            ClubManager.Instance.CalculScore(ref CurEnemyClubInfo.Score, ref _jsonSaveData.ClubScore, out winnerExp, out loserExp);
             //通过隐藏分计算俱乐部的总经验
-            ClubManager.Instance.AddClubExp(ref CurEnemyClubInfo.CurExp, ref CurEnemyClubInfo.ClubLv, tempEnemyExp);
-            ClubManager.Instance.AddClubExp(ref _jsonSaveData.ClubExp, ref _jsonSaveData.ClubLv, tempPlayerExp);
+            ClubManager.Instance.AddClubExp(ref CurEnemyClubInfo.CurExp, ref CurEnemyClubInfo.ClubLv, winnerExp);
+            ClubManager.Instance.AddClubExp(ref _jsonSaveData.ClubExp, ref _jsonSaveData.ClubLv, loserExp);
             CurBoxerInfo.TotalCount++;
             if (PlayerPrefsTools.OpenedFirstCompetition)
             {

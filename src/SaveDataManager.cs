@@ -368,7 +368,7 @@ public class SaveDataManager : MonoBehaviour {
         // 5 is the same cap RecoveryEnergy fills to. AddEnergy can still take energy past it.
         get
         {
-            if (Energy >= 5)
+            if (Energy >= GameConfig.MAX_ENERGY)
                 return true;
             return false;
         }
@@ -744,17 +744,17 @@ public class SaveDataManager : MonoBehaviour {
         _jsonSaveData.ClubLogoIconPath = string.Empty;
 
         //初始俱乐部等级为1
-        _jsonSaveData.ClubLv = 1;
+        _jsonSaveData.ClubLv = ClubConfig.INITIAL_CLUB_LV;
         //初始俱乐部经验为0
-        _jsonSaveData.ClubExp = 0;
+        _jsonSaveData.ClubExp = ClubConfig.INITIAL_CLUB_EXP;
         //最大俱乐部等级为 0
         _jsonSaveData.MaxClubLv = 0;
         //初始俱乐部积分为 600
-        _jsonSaveData.ClubScore = 600;
+        _jsonSaveData.ClubScore = ClubConfig.INITIAL_CLUB_SCORE;
         //将最高分数初始化为600
         _jsonSaveData.HighestRankScore = _jsonSaveData.ClubScore;
         //默认创建拳手为1001
-        _jsonSaveData.CurBoxerId = 1001;
+        _jsonSaveData.CurBoxerId = GameConfig.DEFAULT_BOXER;
         //当前敌人默认创建拳手为1001
         _jsonSaveData.CurEnemyBoxerId = 1001;
         _jsonSaveData.IsVip = false;
@@ -1111,12 +1111,12 @@ public class SaveDataManager : MonoBehaviour {
     public void RecoveryEnergy(int value) {
         // Tops energy up without passing 5. Example: energy 3 and value 4 gives a sum of 7, so
         // only 2 is added and energy ends at 5. At 5 or more nothing is added.
-        if (Energy >= 5)
+        if (Energy >= GameConfig.MAX_ENERGY)
             return;
         int temp = value + Energy;
-        if (temp > 5)
+        if (temp > GameConfig.MAX_ENERGY)
         {
-            Additem(1002, 5 - Energy);
+            Additem(1002, GameConfig.MAX_ENERGY - Energy);
             return;
         }
         Additem(1002, value);
@@ -1542,23 +1542,23 @@ public class SaveDataManager : MonoBehaviour {
         // The level is set to 1 and the level-change event raised before the rest of the club is
         // filled in, so unlock states are recalculated for level 1 first. Each refresh saves, so
         // several partial saves happen before the final Save.
-        _jsonSaveData.ClubLv = 1;
+        _jsonSaveData.ClubLv = ClubConfig.INITIAL_CLUB_LV;
         //调用俱乐部等级改变事件
         InvokeOnCulbLvChangeEvent();
-        _jsonSaveData.ClubExp = 0;
-        _jsonSaveData.ClubScore = 600;
+        _jsonSaveData.ClubExp = ClubConfig.INITIAL_CLUB_EXP;
+        _jsonSaveData.ClubScore = ClubConfig.INITIAL_CLUB_SCORE;
         _jsonSaveData.ClubName = clubName;
         _jsonSaveData.ClubLogoIconPath = logoIcon;
         _jsonSaveData.ClubColorPath = colorIcon;
         //给玩家300金币奖励
-        AddMoney(300);
+        AddMoney(GameConfig.DEFAULT_MONEY);
         // AddEnergy is not capped at 5, unlike RecoveryEnergy, so whatever energy the save already
         // holds is added to.
-        AddEnergy(5);
+        AddEnergy(GameConfig.DEFAULT_ENERGY);
         //拥有拳手
         OwnBoxer(boxerId);
-        OwnGlove(1001);
-        OwnShort(1001);
+        OwnGlove(GameConfig.DEFAULT_GLOVE);
+        OwnShort(GameConfig.DEFAULT_SHORT);
         // The chosen boxer is owned before it becomes current, so the current boxer is always an
         // owned one.
         _jsonSaveData.CurBoxerId = boxerId;
@@ -1846,7 +1846,7 @@ public class SaveDataManager : MonoBehaviour {
     {
         // Guide enemies always use config id 1000 for AI, and CreateGuideEnemyProperty uses 1000
         // for the property range too, so guide matches skip the score filter.
-        EnemyAiContent content = UtilsTools.FindEnemyAiContent(1000);
+        EnemyAiContent content = UtilsTools.FindEnemyAiContent(GameConfig.GUIDE_ENEMY_AI_ID);
         _jsonSaveData.EnemyAiConfigId = content.Id;
     }
 
@@ -1908,7 +1908,7 @@ public class SaveDataManager : MonoBehaviour {
     /// </summary>
     private void CreateGuideEnemyProperty()
     {
-        EnemyPropertyContenet content = UtilsTools.FindEnemyPropertyContent(1000);
+        EnemyPropertyContenet content = UtilsTools.FindEnemyPropertyContent(GameConfig.GUIDE_ENEMY_PROPERTY_ID);
         RandomSetEnemyProperty(content);
     }
 
@@ -1943,7 +1943,7 @@ public class SaveDataManager : MonoBehaviour {
                 // The win counter goes 0→1→2→3 over consecutive wins, and the win after it reaches
                 // 3 sets it back to 0. Any loss also sets it to 0, and every result clears the
                 // rival-shown flag.
-                if (PlayerPrefsTools.ChampionshipNum >= 3)
+                if (PlayerPrefsTools.ChampionshipNum >= GameConfig.MAX_CHAMPION_SHIP_WIN_TIMES)
                 {
                     PlayerPrefsTools.SetChampionshipNum(0);
                     PlayerPrefsTools.SetChampionshipRivalHadShow(false);

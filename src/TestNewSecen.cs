@@ -16,7 +16,7 @@ public class TestNewSecen : MonoBehaviour
         SaveDataManager.Instance.SetCurBoxer(boxerId);
         SaveDataManager.Instance.RandomNewEnemy(true);
 
-         SceneMoudle.SceneManager.Instance.LoadSceneByIndex(3);
+         SceneMoudle.SceneManager.Instance.LoadSceneByIndex(SceneMoudle.SceneType.Competition);
 	}
 
     // Update is called once per frame

@@ -74,7 +74,7 @@ public class GetItemDefeatTips
         // isMoney picks which per-day video counter gates the button: coins use MoneyVideoNum,
         // energy uses EngryVideoNum. The button is disabled, not hidden, once the counter reaches
         // zero or no video is loaded.
-        if(isMoney == true){
+        if(isMoney){
             //如果能看视频 而且视频还有次数 
             if(AlneNorAdManager.Instance.HaveVideo(AlneNorSdk.PAGE_MAIN) && PlayerPrefsTools.MoneyVideoNum > 0){
                 _btnWatchAd.interactable = true;
@@ -160,6 +160,5 @@ public class GetItemDefeatTips
             PlayerPrefs.Save();
             PlayerPrefsTools.SetMoneyVideo(PlayerPrefsTools.MoneyVideoNum-1);  
         }
-        return;
     }
 }

@@ -128,7 +128,7 @@ public class SaveDataManager : MonoBehaviour {
     //是否为最大的俱乐部等级
     public bool IsMaxClubLv
     {
-        get { return (_jsonSaveData.MaxClubLv == _jsonSaveData.ClubLv ? true : false); }
+        get { return _jsonSaveData.MaxClubLv == _jsonSaveData.ClubLv; }
     }
 
     //当前升级经验
@@ -300,7 +300,7 @@ public class SaveDataManager : MonoBehaviour {
             {
                 winTotal += BoxersInfo[i].WinCount;
             }
-            return (winTotal);
+            return winTotal;
         }
     }
 
@@ -313,7 +313,7 @@ public class SaveDataManager : MonoBehaviour {
             {
                 total += BoxersInfo[i].TotalCount;
             }
-            return (total);
+            return total;
         }
     }
     //当前俱乐部明星选手
@@ -368,9 +368,7 @@ public class SaveDataManager : MonoBehaviour {
         // 5 is the same cap RecoveryEnergy fills to. AddEnergy can still take energy past it.
         get
         {
-            if (Energy >= GameConfig.MAX_ENERGY)
-                return true;
-            return false;
+            return Energy >= GameConfig.MAX_ENERGY;
         }
     }
 
@@ -1113,8 +1111,7 @@ public class SaveDataManager : MonoBehaviour {
         // only 2 is added and energy ends at 5. At 5 or more nothing is added.
         if (Energy >= GameConfig.MAX_ENERGY)
             return;
-        int temp = value + Energy;
-        if (temp > GameConfig.MAX_ENERGY)
+        if (value + Energy > GameConfig.MAX_ENERGY)
         {
             Additem(1002, GameConfig.MAX_ENERGY - Energy);
             return;
@@ -1209,8 +1206,7 @@ public class SaveDataManager : MonoBehaviour {
     /// <returns></returns>
     public int GetClubUpLvExp(int lv)
     {
-        ClubExpContent clubExpContent = FindClubExpContent(lv);
-        return clubExpContent.UpLvExp;
+        return FindClubExpContent(lv).UpLvExp;
     }
 
     /// <summary>
@@ -1343,7 +1339,7 @@ public class SaveDataManager : MonoBehaviour {
             // Only items that are neither owned nor unlocked are checked, so an unlock is never
             // taken back. Unlock conditions other than UnLock and ClubLv leave the item locked
             // here.
-            if (BoxersInfo[i].IsOwn == false && BoxersInfo[i].IsUnlock == false)
+            if (!BoxersInfo[i].IsOwn && !BoxersInfo[i].IsUnlock)
             {
                 BoxerContent boxerContent = ContentManager.Instance.FindContent<BoxerContent>(BoxersInfo[i].BoxerId, ContentManager.Instance.DicBoxerContents);
                 switch (boxerContent.UnlockCondition)
@@ -1356,7 +1352,7 @@ public class SaveDataManager : MonoBehaviour {
                     case UnlockCondition.ClubLv:
                         // Unlocks once the club level reaches UnlockParam. With UnlockParam 3,
                         // levels 3 and up unlock.
-                        BoxersInfo[i].IsUnlock = (CurClubLv >= boxerContent.UnlockParam ? true : false);
+                        BoxersInfo[i].IsUnlock = CurClubLv >= boxerContent.UnlockParam;
                         break;
                    
                 }
@@ -1374,7 +1370,7 @@ public class SaveDataManager : MonoBehaviour {
     {
         for (int i = 0; i < GloveInfos.Length; ++i)
         {
-            if (GloveInfos[i].IsOwn == false && GloveInfos[i].IsUnlock == false)
+            if (!GloveInfos[i].IsOwn && !GloveInfos[i].IsUnlock)
             {
                 GloveContent gloveContent = ContentManager.Instance.FindContent<GloveContent>(GloveInfos[i].GloveId, ContentManager.Instance.DicGlovesContents);
 
@@ -1386,7 +1382,7 @@ public class SaveDataManager : MonoBehaviour {
                         break;
                     //俱乐部等级解锁
                     case UnlockCondition.ClubLv:
-                        GloveInfos[i].IsUnlock = (CurClubLv >= gloveContent.UnlockParam ? true : false);
+                        GloveInfos[i].IsUnlock = CurClubLv >= gloveContent.UnlockParam;
                         break;
                 }
             }
@@ -1401,7 +1397,7 @@ public class SaveDataManager : MonoBehaviour {
     {
         for (int i = 0; i < ShortInfos.Length; ++i)
         {
-            if (ShortInfos[i].IsOwn == false && ShortInfos[i].IsUnlock == false)
+            if (!ShortInfos[i].IsOwn && !ShortInfos[i].IsUnlock)
             {
                 ShortContent shortContent = ContentManager.Instance.FindContent<ShortContent>(ShortInfos[i].ShortId, ContentManager.Instance.DicShortsContents);
                 switch (shortContent.UnlockCondition)
@@ -1412,7 +1408,7 @@ public class SaveDataManager : MonoBehaviour {
                         break;
                     //俱乐部等级解锁
                     case UnlockCondition.ClubLv:
-                        ShortInfos[i].IsUnlock = (CurClubLv >= shortContent.UnlockParam ? true : false);
+                        ShortInfos[i].IsUnlock = CurClubLv >= shortContent.UnlockParam;
                         break;
                 }
             }
@@ -1507,7 +1503,7 @@ public class SaveDataManager : MonoBehaviour {
         {
             // Awards already claimable or claimed are skipped, so claimability only ever turns on.
             // This method does not save; its callers do.
-            if (_jsonSaveData.RankScoreAwardInfos[i].HaveGet == false && _jsonSaveData.RankScoreAwardInfos[i].IsCanGet == false)
+            if (!_jsonSaveData.RankScoreAwardInfos[i].HaveGet && !_jsonSaveData.RankScoreAwardInfos[i].IsCanGet)
             {
                 RankScoreAwardContent rankScoreAwardContent = ContentManager.Instance.FindContent<RankScoreAwardContent>(_jsonSaveData.RankScoreAwardInfos[i].RankScoreAwardId, ContentManager.Instance.DicRankScoreAwardContents);
                 if (HighestRankScore >= rankScoreAwardContent.RankScore) {
@@ -1521,7 +1517,7 @@ public class SaveDataManager : MonoBehaviour {
         JsonRankScoreAwardInfo rankAwardInfo = FindJsonRankScoreAwardInfo(rankAwardId);
         // Grants only once. After HaveGet is set, later calls do nothing, even if the award is
         // still claimable.
-        if (rankAwardInfo.IsCanGet == true && rankAwardInfo.HaveGet == false)
+        if (rankAwardInfo.IsCanGet && !rankAwardInfo.HaveGet)
         {
             RankScoreAwardContent rankScoreAwardContent = ContentManager.Instance.FindContent<RankScoreAwardContent>(rankAwardId,ContentManager.Instance.DicRankScoreAwardContents);
             for (int i = 0; i < rankScoreAwardContent.ListAwardId.Count;i++ ) {
@@ -1708,7 +1704,7 @@ public class SaveDataManager : MonoBehaviour {
             throw new Exception("敌人俱乐部列表为空！请检查电脑人的俱乐部是否未进行生成");
         }
         List<int> resultIdList = new List<int>();
-        if (haveIgnore==false)
+        if (!haveIgnore)
         {
             List<JsonEnemyClubInfo> optionInfo = new List<JsonEnemyClubInfo>();
             optionInfo.AddRange(_jsonSaveData.EnemyClubInfo);
@@ -1846,8 +1842,7 @@ public class SaveDataManager : MonoBehaviour {
     {
         // Guide enemies always use config id 1000 for AI, and CreateGuideEnemyProperty uses 1000
         // for the property range too, so guide matches skip the score filter.
-        EnemyAiContent content = UtilsTools.FindEnemyAiContent(GameConfig.GUIDE_ENEMY_AI_ID);
-        _jsonSaveData.EnemyAiConfigId = content.Id;
+        _jsonSaveData.EnemyAiConfigId = UtilsTools.FindEnemyAiContent(GameConfig.GUIDE_ENEMY_AI_ID).Id;
     }
 
 
@@ -1886,30 +1881,18 @@ public class SaveDataManager : MonoBehaviour {
     /// <param name="content"></param>
     private void RandomSetEnemyProperty(EnemyPropertyContenet content)
     {
-        int tempVitMin = content.VitRangeMin;
-        int tempVitMax = content.VitRangeMax;
-
-        int tempStrMin = content.StrRanageMin;
-        int tempStrMax = content.StrRangeMax;
-
-        int tempStaMin = content.StaRangeMin;
-        int tempStaMax = content.StaRangeMax;
-
-        int tempSpeMin = content.SpeRangeMin;
-        int tempSpeMax = content.SpeRangeMax;
         //随机生成属性
-        _jsonSaveData.EnemyVit = UnityEngine.Random.Range(tempVitMin, tempVitMax);
-        _jsonSaveData.EnemyStr = UnityEngine.Random.Range(tempStrMin, tempStrMax);
-        _jsonSaveData.EnemySta = UnityEngine.Random.Range(tempStaMin, tempStaMax);
-        _jsonSaveData.EnemySpe = UnityEngine.Random.Range(tempSpeMin, tempSpeMax);
+        _jsonSaveData.EnemyVit = UnityEngine.Random.Range(content.VitRangeMin, content.VitRangeMax);
+        _jsonSaveData.EnemyStr = UnityEngine.Random.Range(content.StrRanageMin, content.StrRangeMax);
+        _jsonSaveData.EnemySta = UnityEngine.Random.Range(content.StaRangeMin, content.StaRangeMax);
+        _jsonSaveData.EnemySpe = UnityEngine.Random.Range(content.SpeRangeMin, content.SpeRangeMax);
     }
     /// <summary>
     /// 生成新手引导专用属性
     /// </summary>
     private void CreateGuideEnemyProperty()
     {
-        EnemyPropertyContenet content = UtilsTools.FindEnemyPropertyContent(GameConfig.GUIDE_ENEMY_PROPERTY_ID);
-        RandomSetEnemyProperty(content);
+        RandomSetEnemyProperty(UtilsTools.FindEnemyPropertyContent(GameConfig.GUIDE_ENEMY_PROPERTY_ID));
     }
 
     /// <summary>

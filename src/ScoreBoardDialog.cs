@@ -670,7 +670,7 @@ public class ScoreBoardDialog : BaseDialog<ScoreBoardDialog>
         {
             SaveDataManager.Instance.DestroyInstacne();
             SaveDataManager.DeleteData();
-            SceneMoudle.SceneManager.Instance.LoadSceneByIndex(2);
+            SceneMoudle.SceneManager.Instance.LoadSceneByIndex(SceneMoudle.SceneType.MainMenu);
             PlayerPrefsTools.SetIsFirstIn(false);
 
 
@@ -716,7 +716,7 @@ public class ScoreBoardDialog : BaseDialog<ScoreBoardDialog>
         PlayerPrefs.Save();
         SetBtnClickToNextVisible(false);
         SaveDataManager.Instance.SimulateClubBattle();
-        SceneMoudle.SceneManager.Instance.LoadSceneByIndex(2);
+        SceneMoudle.SceneManager.Instance.LoadSceneByIndex(SceneMoudle.SceneType.MainMenu);
     }
 
     private void ClickCLose()

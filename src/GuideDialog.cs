@@ -374,9 +374,9 @@ public class GuideDialog : BaseDialog<GuideDialog> {
                 UISounds.Instance.PlaySound(UISounds.UISoundType.BtnClick);
                 UISounds.Instance.PlaySound(UISounds.UISoundType.UseEnergy);
                 //玩家拿到钱
-                PlayerDataManager.Instance.CalculWinMoney(80);
+                PlayerDataManager.Instance.CalculWinMoney(GameConfig.GUIDE_COMPETITION_COST_MONEY);
                 //体力减少
-                PlayerDataManager.Instance.SetCompetitionCost(80, 1);
+                PlayerDataManager.Instance.SetCompetitionCost(GameConfig.GUIDE_COMPETITION_COST_MONEY, GameConfig.GUIDE_COST_ENERGY);
                 //体力消耗提示
                 BaseDialog<FreeRegDialog>.Instance.Show();
                 //结束引导

@@ -70,7 +70,7 @@ public class RechargeItem : BaseComponet
         base.SetCom();
         if (_alneNorRechargeContent != null)
         {
-            if (_alneNorRechargeContent.ProductSort == 1)
+            if (_alneNorRechargeContent.ProductSort == (int)RechargeDialog.ProductSort.Money)
             {
                 _txtCheng.gameObject.SetActive(true);
                 _imgMoney.gameObject.SetActive(true);
@@ -83,7 +83,7 @@ public class RechargeItem : BaseComponet
                     _txtFreeGet.text = LanguageManager.Instance.GetValue(1014006);
                 }
             }
-            else if (_alneNorRechargeContent.ProductSort == 2)
+            else if (_alneNorRechargeContent.ProductSort == (int)RechargeDialog.ProductSort.Energy)
             {
                 _txtCheng.gameObject.SetActive(true);
                 _imgMoney.gameObject.SetActive(false);
@@ -96,7 +96,7 @@ public class RechargeItem : BaseComponet
                     _txtFreeGet.text = LanguageManager.Instance.GetValue(1014006);
                 }
             }
-            else if (_alneNorRechargeContent.ProductSort == 3)
+            else if (_alneNorRechargeContent.ProductSort == (int)RechargeDialog.ProductSort.NoAds)
             {
                 _txtCheng.gameObject.SetActive(false);
                 _imgMoney.gameObject.SetActive(true);
@@ -176,13 +176,13 @@ public class RechargeItem : BaseComponet
                 // and each reward lowers the matching stored video count by one.
                 AlneNorAdManager.Instance.PlayVideo(1, AlneNorSdk.PAGE_MAIN, (int onFinish) =>
                 {
-                    if (_alneNorRechargeContent.ProductSort == 1)
+                    if (_alneNorRechargeContent.ProductSort == (int)RechargeDialog.ProductSort.Money)
                     {
                         PlayerDataManager.Instance.GetVideoAwardMoney();
                         AlneNorAdManager.Instance.TrackEvent("4jiscs");
                         PlayerPrefsTools.SetMoneyVideo((PlayerPrefsTools.MoneyVideoNum - 1));
                     }
-                    else if (_alneNorRechargeContent.ProductSort == 2)
+                    else if (_alneNorRechargeContent.ProductSort == (int)RechargeDialog.ProductSort.Energy)
                     {
                         PlayerDataManager.Instance.GetVideoAwardEnergy();
                         AlneNorAdManager.Instance.TrackEvent("64kx5j");

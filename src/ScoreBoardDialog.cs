@@ -74,19 +74,19 @@ public class ScoreBoardDialog : BaseDialog<ScoreBoardDialog>
     }
     private StatisType _statisType;
     private float _switchStatisTime;
-    private Button BtnGoStore;
+    private Button _btnGoStore;
 
-    private Button BtnContinue;
+    private Button _btnContinue;
 
-    private Button BtnClose;
+    private Button _btnClose;
 
-    private Text BtnGOStoreText;
+    private Text _txtBtnGoStore;
 
-    private Text BtnContinueText;
+    private Text _txtBtnContinue;
 
-    private Button BtnGuiCon;
+    private Button _btnGuideContinue;
 
-    private Text BtnGuiConText;
+    private Text _txtBtnGuideContinue;
 
     private static BonusDialog.OnClickHandle ms;
 
@@ -119,16 +119,16 @@ public class ScoreBoardDialog : BaseDialog<ScoreBoardDialog>
         _blueKOPos = PanelTran.Find("BlueKOPos");
         _redKOPos = PanelTran.Find("RedKOpOS");
 
-        BtnGoStore = PanelTran.Find("BtnGoStore").GetComponent<Button>();
-        BtnContinue = PanelTran.Find("BtnContinue").GetComponent<Button>();
-        BtnClose = PanelTran.Find("BtnClose").GetComponent<Button>();
+        _btnGoStore = PanelTran.Find("BtnGoStore").GetComponent<Button>();
+        _btnContinue = PanelTran.Find("BtnContinue").GetComponent<Button>();
+        _btnClose = PanelTran.Find("BtnClose").GetComponent<Button>();
 
-        BtnGOStoreText = PanelTran.Find("BtnGoStore/TxtBtn").GetComponent<Text>();
-        BtnContinueText = PanelTran.Find("BtnContinue/TxtBtn").GetComponent<Text>();
+        _txtBtnGoStore = PanelTran.Find("BtnGoStore/TxtBtn").GetComponent<Text>();
+        _txtBtnContinue = PanelTran.Find("BtnContinue/TxtBtn").GetComponent<Text>();
 
 
-        BtnGuiCon = PanelTran.Find("BtnGuideCon").GetComponent<Button>();
-        BtnGuiConText = PanelTran.Find("BtnGuideCon/TxtBtn").GetComponent<Text>();
+        _btnGuideContinue = PanelTran.Find("BtnGuideCon").GetComponent<Button>();
+        _txtBtnGuideContinue = PanelTran.Find("BtnGuideCon/TxtBtn").GetComponent<Text>();
 
 
 
@@ -149,13 +149,13 @@ public class ScoreBoardDialog : BaseDialog<ScoreBoardDialog>
         eventAnim.AddEvent(_animDialog.GetClip(ANIM_NAME_DIALOG_RESULT), 1, OnAnimCopetitionResultEnd);
         _btnClickToNext.onClick.AddListener(() => OnBtnClick(_btnClickToNext));
 
-        BtnGoStore.onClick.AddListener(() => OnBtnClick(BtnGoStore));
+        _btnGoStore.onClick.AddListener(() => OnBtnClick(_btnGoStore));
 
-        BtnContinue.onClick.AddListener(() => OnBtnClick(BtnContinue));
+        _btnContinue.onClick.AddListener(() => OnBtnClick(_btnContinue));
 
-        BtnClose.onClick.AddListener(() => OnBtnClick(BtnClose));
+        _btnClose.onClick.AddListener(() => OnBtnClick(_btnClose));
 
-        BtnGuiCon.onClick.AddListener(() => OnBtnClick(BtnGuiCon));
+        _btnGuideContinue.onClick.AddListener(() => OnBtnClick(_btnGuideContinue));
 
 
     }
@@ -165,15 +165,15 @@ public class ScoreBoardDialog : BaseDialog<ScoreBoardDialog>
 
         base.AfterShow();
 
-        BtnGuiCon.gameObject.SetActive(false);
-        BtnClose.gameObject.SetActive(false);
-        BtnContinue.gameObject.SetActive(false);
-        BtnGoStore.gameObject.SetActive(false);
+        _btnGuideContinue.gameObject.SetActive(false);
+        _btnClose.gameObject.SetActive(false);
+        _btnContinue.gameObject.SetActive(false);
+        _btnGoStore.gameObject.SetActive(false);
 
 
-        BtnContinueText.text = LanguageManager.Instance.GetValue(4001006);
-        BtnGOStoreText.text = LanguageManager.Instance.GetValue(4001005);
-        BtnGuiConText.text = LanguageManager.Instance.GetValue(4001006);
+        _txtBtnContinue.text = LanguageManager.Instance.GetValue(4001006);
+        _txtBtnGoStore.text = LanguageManager.Instance.GetValue(4001005);
+        _txtBtnGuideContinue.text = LanguageManager.Instance.GetValue(4001006);
         _txtRank.text = LanguageManager.Instance.GetValue(1009014);
 
         HideKOEffect();
@@ -427,17 +427,17 @@ public class ScoreBoardDialog : BaseDialog<ScoreBoardDialog>
             CompetitionManager.Instance.SettleBoxerAndClubInfo();
             if (PlayerDataManager.Instance.IsGuideCompetition)
             {
-                BtnGuiCon.gameObject.SetActive(true);
-                BtnContinue.gameObject.SetActive(false);
-                BtnGoStore.gameObject.SetActive(false);
-                BtnClose.gameObject.SetActive(false);
+                _btnGuideContinue.gameObject.SetActive(true);
+                _btnContinue.gameObject.SetActive(false);
+                _btnGoStore.gameObject.SetActive(false);
+                _btnClose.gameObject.SetActive(false);
             }
             else
             {
-                BtnGuiCon.gameObject.SetActive(false);
-                BtnContinue.gameObject.SetActive(true);
-                BtnGoStore.gameObject.SetActive(true);
-                BtnClose.gameObject.SetActive(true);
+                _btnGuideContinue.gameObject.SetActive(false);
+                _btnContinue.gameObject.SetActive(true);
+                _btnGoStore.gameObject.SetActive(true);
+                _btnClose.gameObject.SetActive(true);
             }
             _animDialog.Play(ANIM_NAME_BTN_IN);
             if (CompetitionManager.Instance.IsBlueWin)
@@ -622,7 +622,7 @@ public class ScoreBoardDialog : BaseDialog<ScoreBoardDialog>
             UISounds.Instance.StopBgmCheer();
             PlayDialogHide();
         }
-        if (btn == BtnClose)
+        if (btn == _btnClose)
         {
 
             ClickToBackMainMenu();
@@ -637,7 +637,7 @@ public class ScoreBoardDialog : BaseDialog<ScoreBoardDialog>
                 AlneNorAdManager.Instance.ShowInterstitial(AlneNorSdk.PAGE_FAIL); 
             }
         }
-        if (btn == BtnContinue)
+        if (btn == _btnContinue)
         {
             if (CompetitionManager.Instance.IsBlueWin)
             {
@@ -647,7 +647,7 @@ public class ScoreBoardDialog : BaseDialog<ScoreBoardDialog>
             BtnContinueBackMainMenu();
 
         }
-        if (btn == BtnGoStore)
+        if (btn == _btnGoStore)
         {
 
 
@@ -666,7 +666,7 @@ public class ScoreBoardDialog : BaseDialog<ScoreBoardDialog>
         }
         // The guide path clears the saved data and its instance, then reloads scene 2 as a fresh
         // start.
-        if (btn == BtnGuiCon)
+        if (btn == _btnGuideContinue)
         {
             SaveDataManager.Instance.DestroyInstacne();
             SaveDataManager.DeleteData();

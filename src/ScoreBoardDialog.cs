@@ -659,7 +659,6 @@ public class ScoreBoardDialog : BaseDialog<ScoreBoardDialog>
 
             }
             ClickToBackMainMenu();
-            var GoStore = PlayerPrefs.GetInt("GOSTORE", 0);
             PlayerPrefs.SetInt("GOSTORE", 1);
             PlayerPrefs.Save();
 
@@ -681,7 +680,6 @@ public class ScoreBoardDialog : BaseDialog<ScoreBoardDialog>
     {
 
         ClickToBackMainMenu();
-        var ContinueNum = PlayerPrefs.GetInt("Continue", 0);
         PlayerPrefs.SetInt("Continue", 1);
         PlayerPrefs.Save();
      
@@ -711,7 +709,6 @@ public class ScoreBoardDialog : BaseDialog<ScoreBoardDialog>
     private void ClickToBackMainMenu()
     {
 
-        PlayerPrefs.GetInt("CLUBGIFT", 0);
         PlayerPrefs.SetInt("CLUBGIFT", 1);
         PlayerPrefs.Save();
         SetBtnClickToNextVisible(false);

@@ -48,7 +48,7 @@ public class MainMenuStartIn : MonoBehaviour {
 				if (haveDayAward == false) {
 					// Offline reward appears only when no day award was pending, OffOne is enabled
 					// and MainNum exceeds 2.
-					if (PlayerDataManager.Instance.HaveOfflineReward && PlayerDataManager.Instance.HaveShowOfflineRewardDialog == false && GameConfig.OffOne == true && PlayerPrefsTools.MainNum > 2) {
+					if (PlayerDataManager.Instance.HaveOfflineReward && PlayerDataManager.Instance.HaveShowOfflineRewardDialog == false && GameConfig.OffOne && PlayerPrefsTools.MainNum > 2) {
 						OfflineRewardDialog.Instance.Show();
 					}
 				}
@@ -96,7 +96,7 @@ public class MainMenuStartIn : MonoBehaviour {
 	/// 解析评价对话框显示逻辑
 	/// </summary>
 	private void ResolveEvaluationShowLogic() {
-		if (SaveDataManager.Instance.ShowOnePopUpDialog == true) {
+		if (SaveDataManager.Instance.ShowOnePopUpDialog) {
 			return;
 		}
 		// Must run before IsNeedShowEvaluationDialog is read.
@@ -114,7 +114,7 @@ public class MainMenuStartIn : MonoBehaviour {
 		if (SaveDataManager.Instance.IsVip == true || SaveDataManager.Instance.HasSuperPackageOrNoAdv == true) {
 			return;
 		}
-		if (SaveDataManager.Instance.ShowOnePopUpDialog == true) {
+		if (SaveDataManager.Instance.ShowOnePopUpDialog) {
 			return;
 		}
 		if (PlayerDataManager.Instance.IsNeedShowInterstitialWhenWin) {

@@ -96,11 +96,11 @@ public class RechargeDialog : BaseDialog<RechargeDialog>
         //this ui’s static text
         _txtTitle.text = LanguageManager.Instance.GetValue(1014001);
 
-        _txtMoneyTypeTitleLight.text = LanguageManager.Instance.GetValue(1014002); ;
-        _txtMoneyTypeTitleGrey.text = LanguageManager.Instance.GetValue(1014002); ;
+        _txtMoneyTypeTitleLight.text = LanguageManager.Instance.GetValue(1014002);
+        _txtMoneyTypeTitleGrey.text = LanguageManager.Instance.GetValue(1014002);
 
-        _txtEnergyTypeTitleLight.text = LanguageManager.Instance.GetValue(1014003); ;
-        _txtEnergyTypeTitleGrey.text = LanguageManager.Instance.GetValue(1014003); ;
+        _txtEnergyTypeTitleLight.text = LanguageManager.Instance.GetValue(1014003);
+        _txtEnergyTypeTitleGrey.text = LanguageManager.Instance.GetValue(1014003);
 
         //初始化充值索引
         List<AlneNorPayProductContent> giftRoots = ContentManager.Instance.DataToList(ContentManager.Instance.AlneNorProducts);
@@ -114,7 +114,7 @@ public class RechargeDialog : BaseDialog<RechargeDialog>
                 _listRechargeItems.Add(item);
 
                 // money免费索引
-                if (item._isFree == true)
+                if (item._isFree)
                 {
                     _listFreeMoneyRechargeItems.Add(item);
                 }
@@ -127,7 +127,7 @@ public class RechargeDialog : BaseDialog<RechargeDialog>
                 _listRechargeItems.Add(item);
 
                 // Energy免费索引
-                if (item._isFree == true)
+                if (item._isFree)
                 {
                     _listFreeEnergyRechargeItems.Add(item);
                 }

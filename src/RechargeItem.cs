@@ -77,7 +77,7 @@ public class RechargeItem : BaseComponet
                 _imgChoose.gameObject.SetActive(true);
                 _imgEnergy.gameObject.SetActive(false);
                 _txtGoodsCount.gameObject.SetActive(true);
-                if (_alneNorRechargeContent.IsFree == true)
+                if (_alneNorRechargeContent.IsFree)
                 {
                     _isFree = true;
                     _txtFreeGet.text = LanguageManager.Instance.GetValue(1014006);
@@ -90,7 +90,7 @@ public class RechargeItem : BaseComponet
                 _imgEnergy.gameObject.SetActive(true);
                 _imgChoose.gameObject.SetActive(true);
                 _txtGoodsCount.gameObject.SetActive(true);
-                if (_alneNorRechargeContent.IsFree == true)
+                if (_alneNorRechargeContent.IsFree)
                 {
                     _isFree = true;
                     _txtFreeGet.text = LanguageManager.Instance.GetValue(1014006);
@@ -180,13 +180,13 @@ public class RechargeItem : BaseComponet
                     {
                         PlayerDataManager.Instance.GetVideoAwardMoney();
                         AlneNorAdManager.Instance.TrackEvent("4jiscs");
-                        PlayerPrefsTools.SetMoneyVideo((PlayerPrefsTools.MoneyVideoNum - 1));
+                        PlayerPrefsTools.SetMoneyVideo(PlayerPrefsTools.MoneyVideoNum - 1);
                     }
                     else if (_alneNorRechargeContent.ProductSort == (int)RechargeDialog.ProductSort.Energy)
                     {
                         PlayerDataManager.Instance.GetVideoAwardEnergy();
                         AlneNorAdManager.Instance.TrackEvent("64kx5j");
-                        PlayerPrefsTools.SetEngryVideo((PlayerPrefsTools.EngryVideoNum - 1));
+                        PlayerPrefsTools.SetEngryVideo(PlayerPrefsTools.EngryVideoNum - 1);
                     }
                 });
             }

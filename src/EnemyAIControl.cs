@@ -197,12 +197,12 @@ public class EnemyAIControl : MonoBehaviour
         // Bounds are rebuilt into the _temp fields on every call, so the public Response weights
         // stay raw. Defaults 30/50/50/20 give attack on 0-29, guard on 30-79, dodge on 80-129 and
         // nothing on 130-149.
-        int tempweight = ResponseAttackWeight+ ResponseGuardWeight+ ResponseDodgeWeight+ ResponseInActiveWeight;
+        int totalWeight = ResponseAttackWeight+ ResponseGuardWeight+ ResponseDodgeWeight+ ResponseInActiveWeight;
         _tempResponseAttackWeight = ResponseAttackWeight;
         _tempResponseGuardWeight = _tempResponseAttackWeight + ResponseGuardWeight;
         _tempResponseDodgeWeight = _tempResponseGuardWeight + ResponseDodgeWeight ;
         _tempResponseInActiveWeight = _tempResponseDodgeWeight + ResponseInActiveWeight;
-        int v = Random.Range(0, tempweight);
+        int v = Random.Range(0, totalWeight);
         if (v >= 0 && v < _tempResponseAttackWeight)
         {
             AIRandomAttack();
@@ -226,11 +226,11 @@ public class EnemyAIControl : MonoBehaviour
     {
         // Against a guard change the AI only attacks or waits; the guard and dodge weights are
         // ignored. Defaults give 30 in 50, a 60% chance to attack.
-        int tempweight =ResponseAttackWeight+ ResponseInActiveWeight;
+        int totalWeight =ResponseAttackWeight+ ResponseInActiveWeight;
         _tempResponseAttackWeight = ResponseAttackWeight;
         _tempResponseInActiveWeight = _tempResponseAttackWeight + ResponseInActiveWeight;
 
-        int v = Random.Range(0, tempweight);
+        int v = Random.Range(0, totalWeight);
         if (v >= 0 && v < _tempResponseAttackWeight)
         {
             AIRandomAttack();

@@ -256,7 +256,7 @@ public class GuideDialog : BaseDialog<GuideDialog> {
         PlayAnimDialogIn(() => {
             _anim.Play(ANIM_NAME_DODGE);
             if (_playerInputCommond) {
-                _playerInputCommond.OnDisposeCommondEvent += FinishGuardDodge;
+                _playerInputCommond.OnDisposeCommondEvent += FinishGuideDodge;
             }
         });
     }
@@ -350,12 +350,12 @@ public class GuideDialog : BaseDialog<GuideDialog> {
     /// <summary>
     /// 完成闪避
     /// </summary>
-    public void FinishGuardDodge(CommondType commondType) {
+    public void FinishGuideDodge(CommondType commondType) {
         if (commondType == CommondType.Dodge) {
             //播放完动画后开始下一个指令
             PlayAnimDialogOut(PlayAnimCompleteGuide);
             if (_playerInputCommond) {
-                _playerInputCommond.OnDisposeCommondEvent -= FinishGuardDodge;
+                _playerInputCommond.OnDisposeCommondEvent -= FinishGuideDodge;
             }
         }
     }

@@ -84,7 +84,7 @@ public class GameConfig
     public const int GUIDE_ENEMY_AI_ID = 1000;
     public const int GUIDE_ENEMY_PROPERTY_ID = 1000;
     /// <summary>
-    /// Used by FirstIn as the money awarded for the guided first match.
+    /// The money of the guided first match: FirstIn and GuideDialog award it, and GuideDialog sets it as the cost.
     /// </summary>
     public const int GUIDE_COMPETITION_COST_MONEY = 80;
     public const int GUIDE_COST_ENERGY = 1;

@@ -214,7 +214,7 @@ public class PlayerDataManager : MonoBehaviour
 		get{return PlayerPrefs.GetInt (SignedNum, 1);}
 	}
 
-	private int SignProcessCount{get{return 7;}}
+	private int SignProcessCount{get{return GameConfig.SIGN_PROCESS_COUNT;}}
 
 	public bool IsSigned{
 		get{return  PlayerPrefs.GetInt(Signed,0)==1?true:false;}
@@ -259,7 +259,7 @@ public class PlayerDataManager : MonoBehaviour
 		if (!SaveDataManager.Instance.IsSameDayAwardDay) {
 			// 领取离线收益次数重置
             //离线奖励
-            PlayerPrefsTools.SetOfflineNum(2);
+            PlayerPrefsTools.SetOfflineNum(GameConfig.GET_OFFLING_REWARD);
             
 		}
 		CheckOfflineReward ();
@@ -267,45 +267,45 @@ public class PlayerDataManager : MonoBehaviour
 		if (!SaveDataManager.Instance.IsSameDayAwardDay) {
             //租赁拳套
 			// 租赁拳套次数重置
-            PlayerPrefsTools.SetLeaseResideNum(3);
+            PlayerPrefsTools.SetLeaseResideNum(GameConfig.LEASE_TIMES_EVERY_DAY);
         }
 
         if (!SaveDataManager.Instance.IsSameDayAwardDay)
         {
             //看视频回复一次能量
-            PlayerPrefsTools.SetEngryVideo(2);
+            PlayerPrefsTools.SetEngryVideo(GameConfig.GET_ENGRY_BYVIDEO);
         }
 
         if (!SaveDataManager.Instance.IsSameDayAwardDay)
         {
             //看视频领取金币
-            PlayerPrefsTools.SetMoneyVideo(2);
+            PlayerPrefsTools.SetMoneyVideo(GameConfig.GET_MONEY_BYVIDEO);
         }
 
         if (!SaveDataManager.Instance.IsSameDayAwardDay)
         {
             //看视频恢复一次血量
-            PlayerPrefsTools.SetOneFullBlood(1);
+            PlayerPrefsTools.SetOneFullBlood(GameConfig.GET_ONE_FULL_BLOOD_BYVIDEO);
         }
         if (!SaveDataManager.Instance.IsSameDayAwardDay)
         {
             //看视频恢复两次血量
-            PlayerPrefsTools.SetTwoFullBlood(1);
+            PlayerPrefsTools.SetTwoFullBlood(GameConfig.GET_TWO_FULL_BLOOD_BYVIDEO);
         }
         if (!SaveDataManager.Instance.IsSameDayAwardDay)
         {
             //看视频免费复活1次
-            PlayerPrefsTools.SetResureNum(1);
+            PlayerPrefsTools.SetResureNum(GameConfig.GET_RESGURSE_BYVIDEO);
         }
         if (!SaveDataManager.Instance.IsSameDayAwardDay)
         {
             //看视频添加60s
-            PlayerPrefsTools.SetAddTimeNum(1);
+            PlayerPrefsTools.SetAddTimeNum(GameConfig.GET_ADD_TIME_BYVIDEO);
         }
         if (!SaveDataManager.Instance.IsSameDayAwardDay)
         {
             //看视频双倍奖励
-            PlayerPrefsTools.SetDoubleReward(2);
+            PlayerPrefsTools.SetDoubleReward(GameConfig.GET_DOUBLE_PRICE_BYVIDEO);
         }
         if (!SaveDataManager.Instance.IsSameDayAwardDay)
         {
@@ -313,15 +313,15 @@ public class PlayerDataManager : MonoBehaviour
             //转盘次数
             PlayerPrefsTools.SetSurNum(GameConfig.GET_SUR);
             //额外奖励次数
-            PlayerPrefsTools.SetSurpriseNum(2);
+            PlayerPrefsTools.SetSurpriseNum(GameConfig.GET_SURPRISE_REWARD);
             //额外判罚次数
-            PlayerPrefsTools.SetSurImpose(3);
+            PlayerPrefsTools.SetSurImpose(GameConfig.GET_SURRISE_IMPOSE);
             //清除负面次数
-            PlayerPrefsTools.SetRemovedNum(3);
+            PlayerPrefsTools.SetRemovedNum(GameConfig.GET_REMOVED_NUM);
             //成功插屏展示次数
-            PlayerPrefsTools.SetInsShowNum(0);
+            PlayerPrefsTools.SetInsShowNum(GameConfig.GET_INTSSHOW_NUM);
             //比赛次数
-            PlayerPrefsTools.SetMatchNum(2);
+            PlayerPrefsTools.SetMatchNum(GameConfig.GET_MATCH_NUM);
 
             // The rating prompt comes back each day only for players who have not yet claimed the
             // rating award.
@@ -442,7 +442,7 @@ public class PlayerDataManager : MonoBehaviour
 	{
 		// Recovery takes 300 seconds per point for VIP players and 600 for everyone else. The
 		// value is read on every call, so a change in VIP status takes effect at once.
-		return SaveDataManager.Instance.IsVip ? 300 : 600;
+		return SaveDataManager.Instance.IsVip ? GameConfig.VIP_RECOVERY_ENERGY_TIME : GameConfig.RECOVERY_ENERGY_TIME;
 	}
 
 
@@ -457,9 +457,9 @@ public class PlayerDataManager : MonoBehaviour
 		if (SaveDataManager.Instance.IsVip) {
 			// The win is twice the entry fee, doubled again for VIP players; an entry fee of 100
 			// pays 400 to a VIP and 200 otherwise.
-			_competitionWinMoney = costMoney * 2 * 2;
+			_competitionWinMoney = costMoney * GameConfig.COMPETITION_MONEY_COFF * 2;
 		} else {
-			_competitionWinMoney = costMoney * 2;
+			_competitionWinMoney = costMoney * GameConfig.COMPETITION_MONEY_COFF;
 		}
 	}
 
@@ -609,7 +609,7 @@ public class PlayerDataManager : MonoBehaviour
 		// restarts the loss count.
 		ResetVictoryNum ();
 		_defeatNum++;
-		if (_defeatNum >= 2) {
+		if (_defeatNum >= GameConfig.DEFEAT_SHOW_VIP_CHECEK_NUM) {
 			//出现上神卡激活弹窗
 			PaddingShowDefeatVip ();
 			ResetDefeatNum ();
@@ -677,7 +677,7 @@ public class PlayerDataManager : MonoBehaviour
 		// Doubling is allowed twice per day. A new day resets the stored count before the flag is
 		// used.
 		if (SaveDataManager.Instance.IsSameDayRewardDouble) {
-			if (SaveDataManager.Instance.RewardDoubleTime >= 2) {
+			if (SaveDataManager.Instance.RewardDoubleTime >= GameConfig.MAX_REWARD_DOUBLE_TIME_PER_DAY) {
 				_haveVideoAdAwardDouble = false;
 			}
 		} else {
@@ -694,7 +694,7 @@ public class PlayerDataManager : MonoBehaviour
 		if (SaveDataManager.Instance.IsSameDayTime) {
 			// Up to 20 reward videos are allowed per day, with the count reset on the first check
 			// of a new day.
-			if (SaveDataManager.Instance.AlieveTime >= 20) {
+			if (SaveDataManager.Instance.AlieveTime >= GameConfig.MAX_REWARD_Alieve_TIME_PER_DAY) {
 				return false;
 			}
 		} else {
@@ -707,7 +707,7 @@ public class PlayerDataManager : MonoBehaviour
 	{
 		if (SaveDataManager.Instance.IsSameDayVideoAdAwardMoney) {
 			// Free gold is limited to 2 per day, using the same day record as the money video.
-			if (SaveDataManager.Instance.FreeGoldTime >= 2) {
+			if (SaveDataManager.Instance.FreeGoldTime >= GameConfig.MAX_REWARD_FreeGold_TIME_PER_DAY) {
 				return false;
 			}
 		} else {
@@ -773,7 +773,7 @@ public class PlayerDataManager : MonoBehaviour
 		if (!PlayerPrefsTools.HaveShowFirstEvaluationPopUp)
 			return;
 		_consecutiveVictoryNum++;
-		if (_consecutiveVictoryNum >= 3)
+		if (_consecutiveVictoryNum >= GameConfig.CONSECUTIVE_VICTORY_SHOW_EVALUTION_COFF)
 		{
 			PaddingShowEvaluation ();
 			ResetVictoryNum ();
@@ -816,7 +816,7 @@ public class PlayerDataManager : MonoBehaviour
 
 		// Absences of 300 seconds or less give no offline reward and clear any amount worked out
 		// earlier. Nothing is offered once the daily offline count reaches zero.
-		if (second > 300) {
+		if (second > GameConfig.OFFLINE_MIN_TIME) {
 			CalculOfflineReward (second);
 			_haveOfflineReward = true;
 			return true;
@@ -832,9 +832,9 @@ public class PlayerDataManager : MonoBehaviour
 		// The first 300 seconds earn nothing; after that the reward is one coin per minute plus a
 		// base of 50, capped at 300. For example 3900 seconds away gives 3600/60 + 50 = 110 coins,
 		// and anything past 15,300 seconds hits the 300 cap.
-		second-=300;
-		int reward = (int)(1f / 60f * second + 50f);
-		_offlineRewardMoney = Mathf.Clamp (reward, 0, 300);
+		second-=GameConfig.OFFLINE_MIN_TIME;
+		int reward = (int)(GameConfig.OFFLINE_MONEY_GROW_PER_SEC * second + GameConfig.OFFLINE_MIN_MONEY_COUNT);
+		_offlineRewardMoney = Mathf.Clamp (reward, 0, GameConfig.OFFLINE_MONEY_COUNT_MAX);
 	}
 
 

@@ -50,7 +50,7 @@ public class PlayerDataManager : MonoBehaviour
     private bool ShowInterstitialOneTimePerDay;
 
 	private int _offlineRewardMoney;
-	private float _offlineresh=60f;          //每分钟刷新一次离线收益展示
+	private float _offlineRefreshInterval=60f;          //每分钟刷新一次离线收益展示
 	private bool _haveShowOfflineRewardDialog;
 	private bool _haveOfflineReward;
 
@@ -59,7 +59,7 @@ public class PlayerDataManager : MonoBehaviour
 	private int _competitionWinMoney;
 	private int _competitionCostMoney;
 	private int _competitionCostEnergy;
-    float time = 0;
+    float _offlineRefreshTimer = 0;
 	private bool _isGuideCompetition; // 是否强制引导比赛
 
 	public static PlayerDataManager Instance {
@@ -371,11 +371,11 @@ public class PlayerDataManager : MonoBehaviour
 
 		// Every 60 seconds of play the offline stamp is moved to now, so later offline time is
 		// measured from the last minute the game ran.
-		time += Time.deltaTime;
-		if (time >= _offlineresh)
+		_offlineRefreshTimer += Time.deltaTime;
+		if (_offlineRefreshTimer >= _offlineRefreshInterval)
 		{
 			ResetOfflineRewardTime();
-			time = 0f;
+			_offlineRefreshTimer = 0f;
 		}
 	}
 
@@ -412,7 +412,7 @@ public class PlayerDataManager : MonoBehaviour
 		// the next point; for example 1500 seconds at 600 per point gives 2 energy and 300 seconds
 		// carried over.
 		int countRecoveryEnergy = (int)(interval / GetCurRecoveryEnergyTime ());
-		int youXuFanNengTime = (int)(interval % GetCurRecoveryEnergyTime ()); //当前正在回复的能量已经花费的时间
+		int spentOnNextEnergyTime = (int)(interval % GetCurRecoveryEnergyTime ()); //当前正在回复的能量已经花费的时间
 
 		if (countRecoveryEnergy > 0) {
 			//增加活力
@@ -423,14 +423,14 @@ public class PlayerDataManager : MonoBehaviour
 				// The stamp is backdated by the carried-over seconds so partial progress toward
 				// the next point is kept. Once energy is full the stamp is left as it is, and the
 				// full-energy branch above resets it to now.
-				PlayerPrefsTools.SetLastRecoveryEnergyTimeStamp (UtilsTools.GetTimeNowTimeStamp () - youXuFanNengTime);
+				PlayerPrefsTools.SetLastRecoveryEnergyTimeStamp (UtilsTools.GetTimeNowTimeStamp () - spentOnNextEnergyTime);
 			}
 
 			RefreshLastRecoveryEnergyTimeStamp ();
 		} else {
 			// This is only updated while no whole point has been earned, so the countdown shown
 			// can be stale for the frame that grants energy.
-			_recoveryEnergySecond = GetCurRecoveryEnergyTime () - youXuFanNengTime;
+			_recoveryEnergySecond = GetCurRecoveryEnergyTime () - spentOnNextEnergyTime;
 		}
 	}
 

@@ -217,7 +217,7 @@ public class PlayerDataManager : MonoBehaviour
 	private int SignProcessCount{get{return GameConfig.SIGN_PROCESS_COUNT;}}
 
 	public bool IsSigned{
-		get{return  PlayerPrefs.GetInt(Signed,0)==1?true:false;}
+		get{return  PlayerPrefs.GetInt(Signed,0)==1;}
 	}
 
 	private void Init ()
@@ -853,7 +853,7 @@ public class PlayerDataManager : MonoBehaviour
 
 	public bool HaveLeaseResidueNum {
 		get {
-			return PlayerPrefsTools.LeaseResidueNum > 0 ? true : false;
+			return PlayerPrefsTools.LeaseResidueNum > 0;
 		}
 	}
 

@@ -7,15 +7,15 @@ using UnityEngine.UI;
 /// </summary>
 public class FreeRegDialog : BaseDialog<FreeRegDialog>
 {
-    private Button BtnVideo;
-    private Button BtnMoney;
-    private Text TxTtitle;
-    private Text TxtInfo;
-    private Button BntClose;
-    private Text FReeJOIN;
-    private Text PAYmoney;
+    private Button _btnVideo;
+    private Button _btnMoney;
+    private Text _txtTitle;
+    private Text _txtInfo;
+    private Button _btnClose;
+    private Text _txtBtnVideo;
+    private Text _txtBtnMoney;
     private CompetitionCostContent _competitionCostContent;
-    private Animation anim;
+    private Animation _anim;
     private const string ANIM_IN = "UIDialogIn";
     private const string ANIM_OUT = "UIDialogOut";
     public override void Init()
@@ -23,22 +23,22 @@ public class FreeRegDialog : BaseDialog<FreeRegDialog>
         base.Init();
 
 
-        BtnVideo = this.PanelTran.Find("Window/Content/Btn/BtnVideo").GetComponent<Button>();
-        BtnMoney = this.PanelTran.Find("Window/Content/Btn/BtnMoney").GetComponent<Button>();
+        _btnVideo = this.PanelTran.Find("Window/Content/Btn/BtnVideo").GetComponent<Button>();
+        _btnMoney = this.PanelTran.Find("Window/Content/Btn/BtnMoney").GetComponent<Button>();
 
-        TxTtitle = this.PanelTran.Find("Window/Content/TxtTitle").GetComponent<Text>();
-        TxtInfo = this.PanelTran.Find("Window/Content/TxtInfo").GetComponent<Text>();
+        _txtTitle = this.PanelTran.Find("Window/Content/TxtTitle").GetComponent<Text>();
+        _txtInfo = this.PanelTran.Find("Window/Content/TxtInfo").GetComponent<Text>();
 
-        BntClose = this.PanelTran.Find("Window/BtnClose").GetComponent<Button>();
-        FReeJOIN = this.PanelTran.Find("Window/Content/Btn/BtnVideo/TxtBtn").GetComponent<Text>();
-        PAYmoney = this.PanelTran.Find("Window/Content/Btn/BtnMoney/TxtBtn").GetComponent<Text>();
-        anim = this.PanelTran.GetComponent<Animation>();
+        _btnClose = this.PanelTran.Find("Window/BtnClose").GetComponent<Button>();
+        _txtBtnVideo = this.PanelTran.Find("Window/Content/Btn/BtnVideo/TxtBtn").GetComponent<Text>();
+        _txtBtnMoney = this.PanelTran.Find("Window/Content/Btn/BtnMoney/TxtBtn").GetComponent<Text>();
+        _anim = this.PanelTran.GetComponent<Animation>();
 
-        BtnMoney.onClick.AddListener(() => { OnClick(BtnMoney); });
+        _btnMoney.onClick.AddListener(() => { OnClick(_btnMoney); });
 
-        BtnVideo.onClick.AddListener(() => { OnClick(BtnVideo); });
+        _btnVideo.onClick.AddListener(() => { OnClick(_btnVideo); });
 
-        BntClose.onClick.AddListener(() => { OnClick(BntClose); });
+        _btnClose.onClick.AddListener(() => { OnClick(_btnClose); });
     }
 
     public override void AfterShow()
@@ -48,15 +48,15 @@ public class FreeRegDialog : BaseDialog<FreeRegDialog>
         // video is ready and MacthNum is above 0.
         if (PlayerPrefsTools.MainNum < 2)
         {
-            BtnVideo.gameObject.SetActive(false);
+            _btnVideo.gameObject.SetActive(false);
         }
         else if (AlneNorAdManager.Instance.HaveVideo(AlneNorSdk.PAGE_MAIN) && PlayerPrefsTools.MacthNum > 0)
         {
-            BtnVideo.gameObject.SetActive(true);
+            _btnVideo.gameObject.SetActive(true);
         }
         else
         {
-            BtnVideo.gameObject.SetActive(false);
+            _btnVideo.gameObject.SetActive(false);
 
         }
 
@@ -65,10 +65,10 @@ public class FreeRegDialog : BaseDialog<FreeRegDialog>
         // the info string.
         _competitionCostContent = UtilsTools.GetCurGeneralCompetitionCostCostContent();
 
-        PAYmoney.text = _competitionCostContent.CostMoney.ToString();
-        TxTtitle.text = LanguageManager.Instance.GetValue(4001002);
-        TxtInfo.text = LanguageManager.Instance.GetValueToFormat(4001003, PAYmoney.text);
-        FReeJOIN.text = LanguageManager.Instance.GetValue(4001004);
+        _txtBtnMoney.text = _competitionCostContent.CostMoney.ToString();
+        _txtTitle.text = LanguageManager.Instance.GetValue(4001002);
+        _txtInfo.text = LanguageManager.Instance.GetValueToFormat(4001003, _txtBtnMoney.text);
+        _txtBtnVideo.text = LanguageManager.Instance.GetValue(4001004);
 
         AlneNorAdManager.Instance.TrackEvent("vzm9qr");
     }
@@ -84,18 +84,18 @@ public class FreeRegDialog : BaseDialog<FreeRegDialog>
         base.CanvasShowLogic();
         // The in and out clips are tied to the canvas show and hide logic, so every Show and Hide
         // plays them.
-        anim.Play(ANIM_IN);
+        _anim.Play(ANIM_IN);
     }
 
     public override void CanvasHideLogic()
     {
         base.CanvasHideLogic();
-        anim.Play(ANIM_OUT);
+        _anim.Play(ANIM_OUT);
     }
 
     private void OnClick(Button btn)
     {
-        if (btn==BtnMoney)
+        if (btn==_btnMoney)
         {
             BaseDialog<MatchInfoDialog>.Instance.Show();
             BaseDialog<MatchInfoDialog>.Instance.SetHierarchy(true);
@@ -118,7 +118,7 @@ public class FreeRegDialog : BaseDialog<FreeRegDialog>
                 Debug.Log("插屏");
             }
         }
-        if (btn==BtnVideo)
+        if (btn==_btnVideo)
         {
             UISounds.Instance.PlaySound(UISounds.UISoundType.BtnClick);
             // Video readiness and remaining free entries are checked again at click time, since
@@ -138,7 +138,7 @@ public class FreeRegDialog : BaseDialog<FreeRegDialog>
                 });
             }
         }
-        if (btn==BntClose)
+        if (btn==_btnClose)
         {
             BaseDialog<FreeRegDialog>._Instance.Hide();
         }

@@ -23,16 +23,16 @@ public class FreeRegDialog : BaseDialog<FreeRegDialog>
         base.Init();
 
 
-        _btnVideo = this.PanelTran.Find("Window/Content/Btn/BtnVideo").GetComponent<Button>();
-        _btnMoney = this.PanelTran.Find("Window/Content/Btn/BtnMoney").GetComponent<Button>();
+        _btnVideo = PanelTran.Find("Window/Content/Btn/BtnVideo").GetComponent<Button>();
+        _btnMoney = PanelTran.Find("Window/Content/Btn/BtnMoney").GetComponent<Button>();
 
-        _txtTitle = this.PanelTran.Find("Window/Content/TxtTitle").GetComponent<Text>();
-        _txtInfo = this.PanelTran.Find("Window/Content/TxtInfo").GetComponent<Text>();
+        _txtTitle = PanelTran.Find("Window/Content/TxtTitle").GetComponent<Text>();
+        _txtInfo = PanelTran.Find("Window/Content/TxtInfo").GetComponent<Text>();
 
-        _btnClose = this.PanelTran.Find("Window/BtnClose").GetComponent<Button>();
-        _txtBtnVideo = this.PanelTran.Find("Window/Content/Btn/BtnVideo/TxtBtn").GetComponent<Text>();
-        _txtBtnMoney = this.PanelTran.Find("Window/Content/Btn/BtnMoney/TxtBtn").GetComponent<Text>();
-        _anim = this.PanelTran.GetComponent<Animation>();
+        _btnClose = PanelTran.Find("Window/BtnClose").GetComponent<Button>();
+        _txtBtnVideo = PanelTran.Find("Window/Content/Btn/BtnVideo/TxtBtn").GetComponent<Text>();
+        _txtBtnMoney = PanelTran.Find("Window/Content/Btn/BtnMoney/TxtBtn").GetComponent<Text>();
+        _anim = PanelTran.GetComponent<Animation>();
 
         _btnMoney.onClick.AddListener(() => { OnClick(_btnMoney); });
 

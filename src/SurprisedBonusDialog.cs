@@ -14,7 +14,7 @@ public class SurprisedBonusDialog : BaseDialog<SurprisedBonusDialog>
 
     public Text TxtTitle;
     public Text TxtMoney;
-    public Image image;
+    public Image ImgIcon;
     public Text TxtDes;
     public Text TextBtnVideo;
     public Animation anim;
@@ -22,7 +22,7 @@ public class SurprisedBonusDialog : BaseDialog<SurprisedBonusDialog>
     /// Reward picked for this showing: 0 gives 300 money, 1 gives 1 energy. It is set in AfterShow
     /// and read later by the video callback, so it must not change between the two.
     /// </summary>
-    private int i;
+    private int _rewardIndex;
 
     public SurprisedBonusDialog()
     {
@@ -36,7 +36,7 @@ public class SurprisedBonusDialog : BaseDialog<SurprisedBonusDialog>
         BtnWatchVideos = PanelTran.Find("Window/Content/BtnWatchVideos").GetComponent<Button>();
         TxtTitle = PanelTran.Find("Window/Content/TxtTitle").GetComponent<Text>();
         TxtMoney = PanelTran.Find("Window/Content/TxtMoney").GetComponent<Text>();
-        image = PanelTran.Find("Window/Content/TxtMoney/ImgIcon").GetComponent<Image>();
+        ImgIcon = PanelTran.Find("Window/Content/TxtMoney/ImgIcon").GetComponent<Image>();
         TxtDes = PanelTran.Find("Window/Content/TxtDes").GetComponent<Text>();
         TextBtnVideo = PanelTran.Find("Window/Content/BtnWatchVideos/TxtBtn").GetComponent<Text>();
         BtnClose.onClick.AddListener(() => { OnBtnClick(BtnClose); });
@@ -48,18 +48,18 @@ public class SurprisedBonusDialog : BaseDialog<SurprisedBonusDialog>
         TxtTitle.text = LanguageManager.Instance.GetValue(4001007);
         TxtDes.text = LanguageManager.Instance.GetValue(4001008);
         TextBtnVideo.text = LanguageManager.Instance.GetValue(4001009);
-        // The int overload of Random.Range excludes the upper bound, so i is 0 or 1 with equal
+        // The int overload of Random.Range excludes the upper bound, so _rewardIndex is 0 or 1 with equal
         // chance.
-        i = UnityEngine.Random.Range(0, 2);
-        if (i == 0)
+        _rewardIndex = UnityEngine.Random.Range(0, 2);
+        if (_rewardIndex == 0)
         {
             TxtMoney.text = LanguageManager.Instance.GetValue(4001010);
-            image.sprite = UITools.LoadSprite(Icon_Money_New);
+            ImgIcon.sprite = UITools.LoadSprite(Icon_Money_New);
         }
-        else if (i == 1)
+        else if (_rewardIndex == 1)
         {
             TxtMoney.text = LanguageManager.Instance.GetValue(4001011);
-            image.sprite = UITools.LoadSprite(Icon_Energy_New);
+            ImgIcon.sprite = UITools.LoadSprite(Icon_Energy_New);
         }
         AlneNorAdManager.Instance.TrackEvent("h8lqaq");
 
@@ -92,13 +92,13 @@ public class SurprisedBonusDialog : BaseDialog<SurprisedBonusDialog>
                     // The count drops only when the callback runs, not when the button is pressed.
                     PlayerPrefsTools.SetSurpriseNum(PlayerPrefsTools.SurpriseNum - 1);
                     AlneNorAdManager.Instance.TrackEvent("lpjlbb");
-                    if (i == 0)
+                    if (_rewardIndex == 0)
                     {
                         SaveDataManager.Instance.AddMoney(300);
                         BaseDialog<TipsDialog>.Instance.ShowGetItemTips(UtilsTools.MoneyIconPath, UtilsTools.ItemMoneyName, 300);
                         SurprisedBonusDialog.Instance.Hide();
                     }
-                    else if (i == 1)
+                    else if (_rewardIndex == 1)
                     {
                         SaveDataManager.Instance.AddEnergy(1);
                         BaseDialog<TipsDialog>.Instance.ShowGetItemTips(UtilsTools.EnergyIconPath, UtilsTools.ItemEnergyName, 1);

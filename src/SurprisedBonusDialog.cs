@@ -94,14 +94,14 @@ public class SurprisedBonusDialog : BaseDialog<SurprisedBonusDialog>
                     AlneNorAdManager.Instance.TrackEvent("lpjlbb");
                     if (_rewardIndex == 0)
                     {
-                        SaveDataManager.Instance.AddMoney(300);
-                        BaseDialog<TipsDialog>.Instance.ShowGetItemTips(UtilsTools.MoneyIconPath, UtilsTools.ItemMoneyName, 300);
+                        SaveDataManager.Instance.AddMoney(GameConfig.SURPRISE_MONEY_COUNT);
+                        BaseDialog<TipsDialog>.Instance.ShowGetItemTips(UtilsTools.MoneyIconPath, UtilsTools.ItemMoneyName, GameConfig.SURPRISE_MONEY_COUNT);
                         SurprisedBonusDialog.Instance.Hide();
                     }
                     else if (_rewardIndex == 1)
                     {
-                        SaveDataManager.Instance.AddEnergy(1);
-                        BaseDialog<TipsDialog>.Instance.ShowGetItemTips(UtilsTools.EnergyIconPath, UtilsTools.ItemEnergyName, 1);
+                        SaveDataManager.Instance.AddEnergy(GameConfig.SURPRISE_ENGRY_COUNT);
+                        BaseDialog<TipsDialog>.Instance.ShowGetItemTips(UtilsTools.EnergyIconPath, UtilsTools.ItemEnergyName, GameConfig.SURPRISE_ENGRY_COUNT);
                         SurprisedBonusDialog.Instance.Hide();
                     }
                 });

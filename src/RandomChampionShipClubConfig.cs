@@ -24,8 +24,8 @@ public class RandomChampionShipClubConfig
         // There is no draw in championship 0: seat 2 always starts with 0 wins.
         if (championShipNum == 0)
         {
-            RandomChampionShipClubConfig config5 = new RandomChampionShipClubConfig(2, 0);
-            configs.Add(config5);
+            RandomChampionShipClubConfig config2 = new RandomChampionShipClubConfig(2, 0);
+            configs.Add(config2);
         }
         else if (championShipNum == 1)
         {

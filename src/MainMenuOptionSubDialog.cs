@@ -42,7 +42,7 @@ public class MainMenuOptionSubDialog : BaseDialog<MainMenuOptionSubDialog>
 
     private MultiImageButton _btnNoAds;
 
-    private Transform bgRectTran;
+    private Transform _advRectTran;
     public MainMenuOptionSubDialog() { }
 
     /// <summary>
@@ -76,7 +76,7 @@ public class MainMenuOptionSubDialog : BaseDialog<MainMenuOptionSubDialog>
         _txtBtnAboutUs = PanelTran.Find("Window/Content/ContentList/AboutUs/BtnAboutUs/TxtBtn").GetComponent<Text>();
 
         _btnNoAds = PanelTran.Find("Window/Content/ContentList/NoAD/BtnNoAD").GetComponent<MultiImageButton>();
-        bgRectTran = PanelTran.Find("Window/Content/ADV");
+        _advRectTran = PanelTran.Find("Window/Content/ADV");
         _btnSoundSwitch.onClick.AddListener(() => { OnMulBtnClick(_btnSoundSwitch); });
         _btnMusicSwitch.onClick.AddListener(() => { OnMulBtnClick(_btnMusicSwitch); });
         _btnLanguageChange.onClick.AddListener(() => { OnMulBtnClick(_btnLanguageChange); });
@@ -113,7 +113,7 @@ public class MainMenuOptionSubDialog : BaseDialog<MainMenuOptionSubDialog>
         // hidden again in AfterHide.
         if (!SaveDataManager.Instance.IsVip)
         {
-            AlneNorAdManager.Instance.ShowNative(bgRectTran.GetComponent<RectTransform>().rect.width, bgRectTran.GetComponent<RectTransform>().rect.height, bgRectTran.position.x, bgRectTran.position.y, AlneNorSdk.PAGE_LOADING);
+            AlneNorAdManager.Instance.ShowNative(_advRectTran.GetComponent<RectTransform>().rect.width, _advRectTran.GetComponent<RectTransform>().rect.height, _advRectTran.position.x, _advRectTran.position.y, AlneNorSdk.PAGE_LOADING);
             AlneNorAdManager.Instance.TrackEvent("kzaegf");
             AlneNorAdManager.Instance.TrackEvent("gz6jog");
         }

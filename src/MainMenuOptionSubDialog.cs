@@ -315,9 +315,6 @@ public class MainMenuOptionSubDialog : BaseDialog<MainMenuOptionSubDialog>
             }
             // content is not null-checked, so a product id missing from the table throws here.
             AlneNorAdManager.Instance.InPurchasing(content.Id);
-        }else
-        {
-
         }
     }
 

@@ -184,10 +184,6 @@ public class VipDialog : BaseDialog<VipDialog>
             AlneNorAdManager.Instance.InPurchasing(productAlneNor.Id);
             
         }
-        else
-        {
-
-        }
     }
     #endregion
 }

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The fight jobs played through the game: the guided first match, practice, keys and hits,
+/// The fight played through the game: the guided first match, practice, keys and hits,
 /// rounds, KO, pause, the result, and the lease glove.
 /// </summary>
 public class FightTests

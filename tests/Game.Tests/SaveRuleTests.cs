@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The rules the menu jobs rest on, through SaveDataManager, PlayerDataManager and ClubManager:
+/// The rules the menus rest on, through SaveDataManager, PlayerDataManager and ClubManager:
 /// the save read back, energy recovery, match settlement, the computer clubs' round, sign-in
 /// streak and offline reward.
 /// </summary>

@@ -32,7 +32,7 @@ public class MainMenuStartIn : MonoBehaviour {
 		// Without a club only the welcome dialog appears, and none of the pop-up steps below run.
 		if (SaveDataManager.Instance.IsCreatedClub) {
 			MainMenuDialog.Instance.Show(true);
-			if (PlayerPrefsTools.IsCompleteGuide == false) {
+			if (!PlayerPrefsTools.IsCompleteGuide) {
 				// During the guide the daily VIP is marked shown without displaying it, so it does
 				// not compete with the guide.
 				PlayerDataManager.Instance.DoneShowDayVip();
@@ -45,10 +45,10 @@ public class MainMenuStartIn : MonoBehaviour {
 				// before DoneDayAward runs.
 				bool haveDayAward = PlayerDataManager.Instance.HaveDayAward;
 				ResolveDayAwardLogic();
-				if (haveDayAward == false) {
+				if (!haveDayAward) {
 					// Offline reward appears only when no day award was pending, OffOne is enabled
 					// and MainNum exceeds 2.
-					if (PlayerDataManager.Instance.HaveOfflineReward && PlayerDataManager.Instance.HaveShowOfflineRewardDialog == false && GameConfig.OffOne && PlayerPrefsTools.MainNum > 2) {
+					if (PlayerDataManager.Instance.HaveOfflineReward && !PlayerDataManager.Instance.HaveShowOfflineRewardDialog && GameConfig.OffOne && PlayerPrefsTools.MainNum > 2) {
 						OfflineRewardDialog.Instance.Show();
 					}
 				}
